@@ -13,7 +13,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out byte[] data)
+        public static bool GetData(object obj, ref byte[] data)
         {
             try
             {
@@ -35,7 +35,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out byte data)
+        public static bool GetData(object obj, ref byte data)
         {
             try
             {
@@ -57,7 +57,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out short data)
+        public static bool GetData(object obj, ref short data)
         {
             try
             {
@@ -79,7 +79,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out int data)
+        public static bool GetData(object obj, ref int data)
         {
             try
             {
@@ -101,7 +101,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out long data)
+        public static bool GetData(object obj, ref long data)
         {
             try
             {
@@ -123,7 +123,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out float data)
+        public static bool GetData(object obj, ref float data)
         {
             try
             {
@@ -145,7 +145,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out double data)
+        public static bool GetData(object obj, ref double data)
         {
             try
             {
@@ -167,7 +167,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out char data)
+        public static bool GetData(object obj, ref char data)
         {
             try
             {
@@ -189,7 +189,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out string data)
+        public static bool GetData(object obj, ref string data)
         {
             try
             {
@@ -211,7 +211,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out DateTime data)
+        public static bool GetData(object obj, ref DateTime data)
         {
             try
             {
@@ -233,7 +233,7 @@ namespace CommonLibrary
         /// <param name="obj">Исходные данные</param>
         /// <param name="data">Результат</param>
         /// <returns>Операция успешна?</returns>
-        public static bool GetData(object obj, out bool data)
+        public static bool GetData(object obj, ref bool data)
         {
             try
             {
@@ -246,6 +246,28 @@ namespace CommonLibrary
             catch (Exception)
             {
                 data = false;
+                return false;
+            }
+        }
+        /// <summary>
+        /// Сформировать Guid (хранится в базе как текст)
+        /// </summary>
+        /// <param name="obj">Исходные данные</param>
+        /// <param name="data">Результат</param>
+        /// <returns>Операция успешна?</returns>
+        public static bool GetData(object obj, ref Guid data)
+        {
+            try
+            {
+                if (obj == DBNull.Value)
+                    data = Guid.Empty;
+                else
+                    data = new Guid(obj.ToString());
+                return true;
+            }
+            catch (Exception)
+            {
+                data = Guid.Empty;
                 return false;
             }
         }

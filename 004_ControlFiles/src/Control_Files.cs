@@ -1152,7 +1152,7 @@ namespace ControlFiles
 			if(!CommonLibrary.Settings.IsLoaded) CommonLibrary.Settings.LoadSettings();
 			// The user setting chooses what a double-click does: it either opens the details
 			// dialog or opens the file in its associated program.
-			if(CommonLibrary.Settings.Doc.FileDoubleClick == CommonLibrary.DoubleClickAction.File_OpenInfo) Info();
+			if(CommonLibrary.Settings.Doc.FileDoubleClick == CommonLibrary.DoubleClickAction.OpenFileInfo) Info();
 			else OpenWithDefault();
 		}
 

@@ -280,14 +280,13 @@ namespace DBLibrary
 
 					if (!Settings.IsLoaded)
 						Settings.LoadSettings();
-					// A unit other than Day, Week or Month leaves the next date as today. Example:
-					// Week with value 2 gives today plus 14 days.
+					// Example: Weeks with value 2 gives today plus 14 days.
 					DateTime dt = DateTime.Today;
-					if(Settings.Doc.BackupPeriodUnits == PeriodUnits.Day)
+					if(Settings.Doc.BackupPeriodUnits == PeriodUnits.Days)
 						dt = dt.AddDays(Settings.Doc.BackupPeriodValue);
-					else if (Settings.Doc.BackupPeriodUnits == PeriodUnits.Week)
+					else if (Settings.Doc.BackupPeriodUnits == PeriodUnits.Weeks)
 						dt = dt.AddDays(Settings.Doc.BackupPeriodValue * 7);
-					else if (Settings.Doc.BackupPeriodUnits == PeriodUnits.Month)
+					else if (Settings.Doc.BackupPeriodUnits == PeriodUnits.Months)
 						dt = dt.AddMonths(Settings.Doc.BackupPeriodValue);
 					Settings.Doc.NextDate = dt.ToShortDateString();
 					Settings.SaveSettings();

@@ -259,12 +259,12 @@ namespace DBLibrary
 			param.Value = file_guid.ToString();
 			fbCom.Parameters.Add(param);
 
-			Byte[] file_content;
+			Byte[] file_content = null;
 			try
 			{
 				// Converts the scalar result, which may be DBNull when no row matches or only the
 				// path was saved, into file_content.
-				DBValue.GetData(ExecuteReturnObject(fbCom, CommandType.Text), out file_content);
+				DBValue.GetData(ExecuteReturnObject(fbCom, CommandType.Text), ref file_content);
 			}
 			catch(Exception e)
 			{
@@ -313,11 +313,11 @@ namespace DBLibrary
 			// An unrecognised sort_by leaves order empty, which ends the SQL in a bare "order by"
 			// and makes the query fail.
 			string order="";
-			if (sort_by==SortBy.Date)
+			if (sort_by==SortBy.AttachDate)
 				order = "file_attaching_date";
 			else if (sort_by==SortBy.CreationDate)
 				order = "file_creation_date";
-			else if (sort_by==SortBy.Name)
+			else if (sort_by==SortBy.FileName)
 				order = "file_display_name";
 			else if (sort_by==SortBy.Size)
 				order = "file_size";

@@ -2676,9 +2676,9 @@ namespace FieldDiary
         {
             // The same culture rule picks the Russian or English address here.
             if (LocalManager.CurrentCulture.Name == "ru-RU")
-                OpenWithStartInfo(CommonLibrary.Settings.Doc.LandeviaSoftwareUrlRu);
+                OpenWithStartInfo(CommonLibrary.Settings.Doc.NordeNixUrlRu);
             else
-                OpenWithStartInfo(CommonLibrary.Settings.Doc.LandeviaSoftwareUrlEn);
+                OpenWithStartInfo(CommonLibrary.Settings.Doc.NordeNixUrlEn);
         }
 
 	}

@@ -278,8 +278,8 @@ namespace FieldDiaryData
 			if (!CommonLibrary.Settings.IsLoaded)
 				CommonLibrary.Settings.LoadSettings();
 
-			// With the backup mode set to empty, no date check and no dialog happen at all.
-			if (CommonLibrary.Settings.Doc.UserBackupMode != CommonLibrary.BackupMode.empty)
+			// With the backup mode set to UserWants, no date check and no dialog happen at all.
+			if (CommonLibrary.Settings.Doc.UserBackupMode != CommonLibrary.BackupMode.UserWants)
 			{
 				try // будем парсить NextDate
 				{

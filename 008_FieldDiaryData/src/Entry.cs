@@ -217,10 +217,10 @@ namespace FieldDiaryData
 
 					sei.EntryGuid = entry_guid;
 					// Only the first row is read; any further rows are ignored.
-					DBValue.GetData(dt.Rows[0]["entry_name"], out sei.EntryName);
-					DBValue.GetData(dt.Rows[0]["entry_date"], out sei.EntryDateTime);
-					DBValue.GetData(dt.Rows[0]["place_guid"], out sei.EntryPlaceGuid);
-					DBValue.GetData(dt.Rows[0]["place_type"], out sei.EntryPlaceType);
+					DBValue.GetData(dt.Rows[0]["entry_name"], ref sei.EntryName);
+					DBValue.GetData(dt.Rows[0]["entry_date"], ref sei.EntryDateTime);
+					DBValue.GetData(dt.Rows[0]["place_guid"], ref sei.EntryPlaceGuid);
+					DBValue.GetData(dt.Rows[0]["place_type"], ref sei.EntryPlaceType);
 				}
 			}
 			catch
