@@ -157,8 +157,8 @@ namespace CommonLibrary
         public string ver = "release";
 
         // Links to the product's purchase page
-        public string PurchaseUrlEn = "http://www.vendor.example/ProductBuy.aspx?Lang=en&amp;prod=FiDi";
-        public string PurchaseUrlRu = "http://www.vendor.example/ProductBuy.aspx?Lang=ru&amp;prod=FiDi";
+        public string PurchaseUrlEn = "http://www.vendor.example/ProductBuy.aspx?Lang=en&prod=FiDi";
+        public string PurchaseUrlRu = "http://www.vendor.example/ProductBuy.aspx?Lang=ru&prod=FiDi";
 
         /// <summary>
         /// Link to the product's site

@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using CommonLibrary;
 using FieldDiaryData;
 using ControlsLibrary;
+using EntryElements = FieldDiaryData.EntryElements;
 
 namespace ControlFiles
 {
@@ -1176,7 +1177,7 @@ namespace ControlFiles
 				FieldDiaryData.EntryElements.SupposedType type = FormFileInfo.GetSupposedType(ext);
 				// Files of the Media kind are refused here with a warning. They can still be
 				// opened with the default program or a chosen one.
-				if(type == FieldDiaryData.EntryElements.SupposedType.Media) 
+				if(type == FieldDiaryData.EntryElements.SupposedType.Unknown) 
 				{
 					CommonLibrary.ShowMessage.Warning(CommonLibrary.LocalManager.GetString("NoMediaFile"),
 						System.Windows.Forms.MessageBoxButtons.OK, 
@@ -1204,7 +1205,7 @@ namespace ControlFiles
 		{
 			System.Windows.Forms.Form form = null;
 			string path = "";
-			if(type == FieldDiaryData.EntryElements.SupposedType.Image)
+			if(type == FieldDiaryData.EntryElements.SupposedType.Picture)
 			{
 				form = new FormPicture();
 				((FormPicture)form).ShowAsSeparateWindow();
@@ -1224,7 +1225,7 @@ namespace ControlFiles
 				float file_size = ((FileShortInfo)list_Files.SelectedItems[0].Tag).FileSize;
 				path = EntryElements.UserFile.GetTmpFileFromDB(file_guid, path, file_size);
 			}
-			if(type == FieldDiaryData.EntryElements.SupposedType.Image) flag = ((FormPicture)form).LoadPicture(path, only_path);
+			if(type == FieldDiaryData.EntryElements.SupposedType.Picture) flag = ((FormPicture)form).LoadPicture(path, only_path);
 			else flag = ((SVLibrary.FormVideo)form).LoadFile(path);
 			if(!flag) return null;
 			else return form;

@@ -1223,12 +1223,12 @@ namespace ControlFiles
 			if (!file_change)
 				type = GetSupposedType(user_file.FileExtension);
 			else
-				type = SupposedType.SuppTypeUnknow;
+				type = SupposedType.Unknown;
 
 			form_preview = null;
 			preview_loaded = false;
 			ClearMediaPanel();
-			if(type==SupposedType.SuppTypeUnknow)
+			if(type==SupposedType.Unknown)
 			{
 				if(file_change)
 					ShowMessage.Warning(
@@ -1237,7 +1237,7 @@ namespace ControlFiles
 			}
 			else
 			{
-				if(type==SupposedType.SuppTypePicture)
+				if(type==SupposedType.Picture)
 				{
 					form_preview = new FormPicture();
 					// A form must stop being top-level before it can be added to a panel's
@@ -1248,7 +1248,7 @@ namespace ControlFiles
 					form_preview.FormBorderStyle = FormBorderStyle.None;
 					form_preview.Show();
 				}
-				else if(type==SupposedType.SuppTypeVideo || type==SupposedType.SuppTypeSound)
+				else if(type==SupposedType.Video || type==SupposedType.Audio)
 				{
 					form_preview = new FormVideo();
 					// If the player is not activated, the method returns with the panel already
@@ -1275,7 +1275,7 @@ namespace ControlFiles
 				if (!from_path) path = UserFile.GetTmpFileFromDB(user_file.FileGuid, path, user_file.FileSize);
 
 				bool loaded = false;
-				if(type==SupposedType.SuppTypePicture)
+				if(type==SupposedType.Picture)
 					loaded = ((FormPicture)form_preview).LoadPicture(path, from_path);
 				else
 					loaded = ((FormVideo)form_preview).LoadFile(path);
@@ -1552,7 +1552,7 @@ namespace ControlFiles
 
 		public static SupposedType GetSupposedType(string extension)
 		{
-			SupposedType type = SupposedType.SuppTypeUnknow;
+			SupposedType type = SupposedType.Unknown;
 			extension = extension.ToLower();
 			Hashtable table = new Hashtable();
 			table.Add(".avi","video");
@@ -1581,11 +1581,11 @@ namespace ControlFiles
 			// unknown. Every unknown result shows a warning.
 			switch((string)table[extension])
 			{
-				case "picture":	type = SupposedType.SuppTypePicture;	break;
-				case "video":	type = SupposedType.SuppTypeVideo;		break;
-				case "sound":	type = SupposedType.SuppTypeSound;		break;
+				case "picture":	type = SupposedType.Picture;	break;
+				case "video":	type = SupposedType.Video;		break;
+				case "sound":	type = SupposedType.Audio;		break;
 			}
-			if(type==SupposedType.SuppTypeUnknow)
+			if(type==SupposedType.Unknown)
 				ShowMessage.Warning(
 					LocalManager.GetString("UnknowFileType"),
 					MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);

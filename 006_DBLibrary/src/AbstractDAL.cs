@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using System.Collections;
 using System.Data;
 using CommonLibrary;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace DBLibrary
 {
@@ -144,7 +144,7 @@ namespace DBLibrary
 			{
 				// Read-only NoWait transaction: it fails at once on a lock conflict instead of
 				// waiting for it.
-				transaction = DBConnection.Connection.BeginTransaction(FbTransactionOptions.NoWait | FbTransactionOptions.Read);
+				transaction = DBConnection.Connection.BeginTransaction(new FbTransactionOptions { TransactionBehavior = FbTransactionBehavior.NoWait | FbTransactionBehavior.Read });
 				command.Connection = DBConnection.Connection;
 				command.Transaction = transaction;
 				reader = command.ExecuteReader();

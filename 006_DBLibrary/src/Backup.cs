@@ -1,6 +1,6 @@
 using CommonLibrary;
-using FirebirdSql.Data.Firebird;
-using FirebirdSql.Data.Firebird.Services;
+using FirebirdSql.Data.FirebirdClient;
+using FirebirdSql.Data.Services;
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -81,8 +81,8 @@ namespace DBLibrary
 			report_name+=".txt";
 
 			progress=progress_bar;
-				// The dialog only offers OK, so the No branch never returns early here.
-				if (ShowMessage.Warning(LocalManager.GetString("SureToRestore"), MessageBoxButtons.OK, MessageBoxDefaultButton.Button1)==DialogResult.No)
+				// "No" declines the restore and returns false.
+				if (ShowMessage.Warning(LocalManager.GetString("SureToRestore"), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button1)==DialogResult.No)
 				return retval;
 
 			try
@@ -145,7 +145,7 @@ namespace DBLibrary
 			DBConnection.Connect();
 			FbDatabaseInfo info=new FbDatabaseInfo(DBConnection.Connection);
 
-			string sourceFile=info.DbId;
+			string sourceFile=info.GetDbId();
 			FbConnection.ClearPool(DBConnection.Connection);
 			DBConnection.Connection=null;//se limpia la cadena de conexion para obtenerla cuando se retorne a la ConnectionString original
 
@@ -259,7 +259,7 @@ namespace DBLibrary
 			backupSvc.Verbose=true;
 			// IgnoreLimbo lets the backup run even with limbo transactions in the database.
 			backupSvc.Options=FbBackupFlags.IgnoreLimbo;
-			backupSvc.ServiceOutput += new ServiceOutputEventHandler(ServiceOutput);
+			backupSvc.ServiceOutput += new EventHandler<ServiceOutputEventArgs>(ServiceOutput);
 
 			if ((report!=null)) 
 			{
@@ -313,7 +313,7 @@ namespace DBLibrary
 			// Replace together with Create overwrites the database named in the connection string,
 			// or creates it if it does not exist. The restore uses 4096-byte pages.
 			restoreSvc.Options=FbRestoreFlags.Replace | FbRestoreFlags.Create;
-			restoreSvc.ServiceOutput += new ServiceOutputEventHandler(ServiceOutput);
+			restoreSvc.ServiceOutput += new EventHandler<ServiceOutputEventArgs>(ServiceOutput);
 
 
 			if ((report!=null)) 

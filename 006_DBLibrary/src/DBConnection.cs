@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using CommonLibrary;
 using System.Data.Common;
 using Microsoft.Win32;

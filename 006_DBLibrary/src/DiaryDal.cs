@@ -20,35 +20,35 @@ namespace DBLibrary
         /// Adds the four pr_Save_Diary parameters. The guid is sent as its string form in
         /// VarChar(40).
         /// </summary>
-        private void SetParameters(FirebirdSql.Data.Firebird.FbCommand command,
+        private void SetParameters(FirebirdSql.Data.FirebirdClient.FbCommand command,
             Guid diary_guid,
             string diary_name,
             byte[] diary_notes,
             DateTime diary_creation_date
             )
         {
-            FirebirdSql.Data.Firebird.FbParameter param;
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@diary_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@diary_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = diary_guid.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@diary_name", FirebirdSql.Data.Firebird.FbDbType.VarChar, 200);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@diary_name", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 200);
             param.Value = diary_name;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@diary_notes", FirebirdSql.Data.Firebird.FbDbType.Binary);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@diary_notes", FirebirdSql.Data.FirebirdClient.FbDbType.Binary);
             param.Value = diary_notes;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@diary_creation_date", FirebirdSql.Data.Firebird.FbDbType.TimeStamp);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@diary_creation_date", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp);
             param.Value = diary_creation_date;
             command.Parameters.Add(param);
         }
 
         public bool SaveDiary(Guid diary_guid, string diary_name, byte[] diary_notes, DateTime diary_creation_date)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.StoredProcedure;
             command.CommandText = "pr_Save_Diary";
 
@@ -77,12 +77,12 @@ namespace DBLibrary
         /// </summary>
         public int GetByGuid(Guid diary_guid, out string diary_name, out byte[] diary_notes, out DateTime diary_creation_date)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.Text;
             command.CommandText = "select * from tbl_Diaries where diary_guid = @diary_guid";
 
-            FirebirdSql.Data.Firebird.FbParameter param;
-            param = new FirebirdSql.Data.Firebird.FbParameter("@diary_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@diary_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = diary_guid.ToString();
             command.Parameters.Add(param);
             
@@ -117,12 +117,12 @@ namespace DBLibrary
 
         public int DeleteDiary(Guid diary_guid)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.Text;
             command.CommandText = "delete from tbl_Diaries where diary_guid = @diary_guid";
 
-            FirebirdSql.Data.Firebird.FbParameter param;
-            param = new FirebirdSql.Data.Firebird.FbParameter("@diary_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@diary_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = diary_guid.ToString();
             command.Parameters.Add(param);
 
@@ -162,12 +162,12 @@ namespace DBLibrary
         /// </summary>
         public DataTable GetTripsInfo(Guid diary_guid)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.Text;
             command.CommandText = "select trip_guid, trip_name, begin_date from tbl_Trips where diary_guid = @diary_guid";
 
-            FirebirdSql.Data.Firebird.FbParameter param;
-            param = new FirebirdSql.Data.Firebird.FbParameter("@diary_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@diary_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = diary_guid.ToString();
             command.Parameters.Add(param);
 
@@ -191,7 +191,7 @@ namespace DBLibrary
         /// </summary>
         public ArrayList GetAllVisibleDiaries()
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.Text;
             command.CommandText = "select diary_guid, diary_name from tbl_Diaries order by DIARY_CREATION_DATE";
             
@@ -215,12 +215,12 @@ namespace DBLibrary
         /// </summary>
         public ArrayList GetAllEntriesByDiary(Guid diary_guid) 
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.StoredProcedure;
             command.CommandText = "PR_GET_FULL_ENTRIES";
 
-            FirebirdSql.Data.Firebird.FbParameter param;
-            param = new FirebirdSql.Data.Firebird.FbParameter("@owner_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@owner_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = diary_guid.ToString();
             command.Parameters.Add(param);
 

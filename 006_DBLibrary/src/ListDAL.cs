@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using CommonLibrary;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace DBLibrary
 {

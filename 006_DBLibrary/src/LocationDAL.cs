@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using CommonLibrary;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 
 namespace DBLibrary
 {

@@ -21,7 +21,7 @@ namespace DBLibrary
         /// and sign_position are dereferenced with ToString(), so a null in any of them throws
         /// here, before the try block in SaveSign.
         /// </summary>
-        private void SetParameters(FirebirdSql.Data.Firebird.FbCommand command,
+        private void SetParameters(FirebirdSql.Data.FirebirdClient.FbCommand command,
             Guid sign_guid,
             Guid entry_guid,
             string object_type,
@@ -42,85 +42,85 @@ namespace DBLibrary
             string place_type,
             DateTime object_datetime)
         {
-            FirebirdSql.Data.Firebird.FbParameter param;
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = sign_guid.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@entry_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@entry_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = entry_guid.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@object_type", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@object_type", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50);
             param.Value = object_type.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@animal_science_name", FirebirdSql.Data.Firebird.FbDbType.VarChar, 200);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@animal_science_name", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 200);
             param.Value = animal_science_name;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@animal_common_name", FirebirdSql.Data.Firebird.FbDbType.VarChar, 200);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@animal_common_name", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 200);
             param.Value = animal_common_name;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_type", FirebirdSql.Data.Firebird.FbDbType.VarChar, 300);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_type", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 300);
             param.Value = sign_type.ToString(); ;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@another_type", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@another_type", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50);
             param.Value = another_type.ToString(); ;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_descr", FirebirdSql.Data.Firebird.FbDbType.VarChar, 2000);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_descr", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 2000);
             param.Value = sign_descr;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_width", FirebirdSql.Data.Firebird.FbDbType.Float);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_width", FirebirdSql.Data.FirebirdClient.FbDbType.Float);
             param.Value = sign_width;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_length", FirebirdSql.Data.Firebird.FbDbType.Float);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_length", FirebirdSql.Data.FirebirdClient.FbDbType.Float);
             param.Value = sign_length;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_height", FirebirdSql.Data.Firebird.FbDbType.Float);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_height", FirebirdSql.Data.FirebirdClient.FbDbType.Float);
             param.Value = sign_height;
             command.Parameters.Add(param);
 
             // The declared size is 2, so unit codes are expected to be at most two characters
             // long.
-            param = new FirebirdSql.Data.Firebird.FbParameter("@size_units", FirebirdSql.Data.Firebird.FbDbType.VarChar, 2);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@size_units", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 2);
             param.Value = size_units;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_weight", FirebirdSql.Data.Firebird.FbDbType.Float);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_weight", FirebirdSql.Data.FirebirdClient.FbDbType.Float);
             param.Value = sign_weight;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@weight_units", FirebirdSql.Data.Firebird.FbDbType.VarChar, 2);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@weight_units", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 2);
             param.Value = weight_units;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_position", FirebirdSql.Data.Firebird.FbDbType.VarChar, 500);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_position", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 500);
             param.Value = sign_position.ToString();
             command.Parameters.Add(param);
 
             // The notes go in as raw bytes with no length limit. A null array is passed through as
             // a null value.
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_notes", FirebirdSql.Data.Firebird.FbDbType.Binary);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_notes", FirebirdSql.Data.FirebirdClient.FbDbType.Binary);
             param.Value = sign_notes;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@place_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@place_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = place_guid.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@place_type", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@place_type", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50);
             param.Value = place_type;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@object_datetime", FirebirdSql.Data.Firebird.FbDbType.TimeStamp);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@object_datetime", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp);
             param.Value = object_datetime;
             command.Parameters.Add(param);
         }
@@ -149,7 +149,7 @@ namespace DBLibrary
             string place_type,
             DateTime object_datetime)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.StoredProcedure;
             command.CommandText = "PR_SAVE_ANIMALSIGN";
 
@@ -189,7 +189,7 @@ namespace DBLibrary
                 out float sign_weight, out string weight_units, out string sign_position,
                 out byte[] sign_notes, out Guid place_guid, out string place_type, out DateTime object_datetime)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.Text;
             // The left outer join keeps a sign that has no row in tbl_sighting_objects. In that
             // case the place and datetime columns come back as DBNull and are handled by the
@@ -200,8 +200,8 @@ namespace DBLibrary
                 " s.sign_guid = o.object_guid " +
                 "where sign_guid =  @sign_guid";
 
-            FirebirdSql.Data.Firebird.FbParameter param;
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = sign_guid.ToString();
             command.Parameters.Add(param);
             
@@ -270,12 +270,12 @@ namespace DBLibrary
         /// </summary>
         public int DeleteSign(Guid sign_guid)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.Text;
             command.CommandText = "delete from tbl_Animal_Sign where sign_guid = @sign_guid";
 
-            FirebirdSql.Data.Firebird.FbParameter param;
-            param = new FirebirdSql.Data.Firebird.FbParameter("@sign_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@sign_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = sign_guid.ToString();
             command.Parameters.Add(param);
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using CommonLibrary;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using System.Data;
 using System.Collections;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
-using FirebirdSql.Data.Firebird;
+using FirebirdSql.Data.FirebirdClient;
 using CommonLibrary;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -28,41 +28,41 @@ namespace DBLibrary
             DateTime object_datetime,
             byte[] user_object_notes)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.StoredProcedure;
             command.CommandText = "PR_SAVE_USEROBJECT";
 
-            FirebirdSql.Data.Firebird.FbParameter param;
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@user_object_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@user_object_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = user_object_guid.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@entry_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@entry_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = entry_guid.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@object_type", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@object_type", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50);
             param.Value = object_type.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@user_class_name", FirebirdSql.Data.Firebird.FbDbType.VarChar, 300);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@user_class_name", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 300);
             param.Value = user_class_name.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@place_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@place_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = place_guid.ToString();
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@place_type", FirebirdSql.Data.Firebird.FbDbType.VarChar, 50);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@place_type", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 50);
             param.Value = place_type;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@object_datetime", FirebirdSql.Data.Firebird.FbDbType.TimeStamp);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@object_datetime", FirebirdSql.Data.FirebirdClient.FbDbType.TimeStamp);
             param.Value = object_datetime;
             command.Parameters.Add(param);
 
-            param = new FirebirdSql.Data.Firebird.FbParameter("@user_object_notes", FirebirdSql.Data.Firebird.FbDbType.Binary);
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@user_object_notes", FirebirdSql.Data.FirebirdClient.FbDbType.Binary);
             param.Value = user_object_notes;
             command.Parameters.Add(param);
 
@@ -91,7 +91,7 @@ namespace DBLibrary
                 out string user_class_name, out Guid place_guid, out string place_type, out DateTime object_datetime,
                 out byte[] user_object_notes)
         {
-            FirebirdSql.Data.Firebird.FbCommand command = new FirebirdSql.Data.Firebird.FbCommand();
+            FirebirdSql.Data.FirebirdClient.FbCommand command = new FirebirdSql.Data.FirebirdClient.FbCommand();
             command.CommandType = System.Data.CommandType.Text;
             // The outer join keeps objects that have no sighting row. Their place and datetime
             // columns come back as DBNull.
@@ -101,8 +101,8 @@ namespace DBLibrary
                 " u.user_object_guid = o.object_guid " +
                 "where user_object_guid =  @user_object_guid";
 
-            FirebirdSql.Data.Firebird.FbParameter param;
-            param = new FirebirdSql.Data.Firebird.FbParameter("@user_object_guid", FirebirdSql.Data.Firebird.FbDbType.VarChar, 40);
+            FirebirdSql.Data.FirebirdClient.FbParameter param;
+            param = new FirebirdSql.Data.FirebirdClient.FbParameter("@user_object_guid", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, 40);
             param.Value = user_object_guid.ToString();
             command.Parameters.Add(param);
 

@@ -663,7 +663,8 @@ namespace SVLibrary
 			try
 			{
 				comType = Type.GetTypeFromCLSID( Clsid.FilterGraph );
-				if( comType == null )
+				// Without DirectX (IsActivated false) the graph is never created.
+				if( comType == null || !is_activated )
 					throw new NotSupportedException( "DirectX (8.1 or higher) not installed?" );
 
 				comObj = Activator.CreateInstance( comType );

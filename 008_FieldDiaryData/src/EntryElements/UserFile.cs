@@ -6,8 +6,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using CommonLibrary;
-using CommonLibrary.CI;
-using CommonLibrary.LL_Conductor;
+using DBLibrary;
 
 namespace FieldDiaryData.EntryElements
 {
