@@ -1423,7 +1423,8 @@ namespace ControlFiles
 				p.StartInfo.FileName = ((FileShortInfo)list_Files.SelectedItems[0].Tag).FullPath;
 			else
 				if(GetTemporaryFile()) p.StartInfo.FileName = (string)tmp_file_names[tmp_file_current];
-			p.Start();
+			// Mono's Process.Start does not open documents, so the file goes through ShellExecute.
+			ShellExecute(0, "open", p.StartInfo.FileName, "", "", 5);
 		}
 
 		/// <summary>

@@ -96,6 +96,7 @@ namespace DBLibrary
 				DBConnection.Connection=null;
 				if (DBConnection.Connect())
 				{
+					DBConnection.Disconnect();
 					FbConnection.ClearPool(DBConnection.Connection);
 					DBConnection.Connection=null;
 				}
@@ -146,6 +147,7 @@ namespace DBLibrary
 			FbDatabaseInfo info=new FbDatabaseInfo(DBConnection.Connection);
 
 			string sourceFile=info.GetDbId();
+			DBConnection.Disconnect();
 			FbConnection.ClearPool(DBConnection.Connection);
 			DBConnection.Connection=null;//se limpia la cadena de conexion para obtenerla cuando se retorne a la ConnectionString original
 
@@ -202,6 +204,7 @@ namespace DBLibrary
 				DBConnection.Connection=null;
 				if (DBConnection.Connect())
 				{
+					DBConnection.Disconnect();
 					FbConnection.ClearPool(DBConnection.Connection);
 					DBConnection.Connection=null;
 					return;

@@ -46,6 +46,9 @@ namespace DBLibrary
                     builder.Dialect = 3;
                     builder.Port = 3050;
                     builder.Charset = "WIN1251";
+                    // Без пула: Close отключает от базы (нужно для восстановления), а ClearPool
+                    // провайдера 10.x, вызванный не из пула потоков, под Mono зависает.
+                    builder.Pooling = false;
 
 
                     // The server type depends on Settings.Doc.ver, so settings must be loaded

@@ -86,35 +86,6 @@ namespace DBLibrary.DAL
 		}
 
 		/// <summary>
-		/// Имя и каталог файла поля: 1, если запись найдена
-		/// </summary>
-		public int GetUDDFileInfo(Guid file_guid, out string file_name, out string dir_name)
-		{
-			FbCommand command = new FbCommand();
-			command.CommandText = "select file_display_name, file_full_path from tbl_Files where file_guid = @file_guid";
-			AddParameter(command, "@file_guid", FbDbType.VarChar, file_guid.ToString());
-
-			file_name = "";
-			dir_name = "";
-			int result = 0;
-			try
-			{
-				DataTable table = ExecuteReturnTable(command, CommandType.Text);
-				if (table.Rows.Count == 1)
-				{
-					DBValue.GetData(table.Rows[0]["file_display_name"], ref file_name);
-					DBValue.GetData(table.Rows[0]["file_full_path"], ref dir_name);
-					result = 1;
-				}
-			}
-			catch (Exception ex)
-			{
-				_error.LogWrite(ex, DateTime.Now);
-			}
-			return result;
-		}
-
-		/// <summary>
 		/// Удалить значение файлового поля объекта
 		/// </summary>
 		public bool DeleteFileFromUdd(Guid owner_guid, Guid field_guid)

@@ -401,7 +401,7 @@ namespace FieldDiary
                         ShowMessage.SimpleInfo(str);
                         // Only this node is removed and the tree is not rebuilt. The grid still
                         // holds the table of the deleted entry.
-                        diary_tree.Nodes.Remove(diary_tree.SelectedNode);
+                        diary_tree.SelectedNode.Remove();
                         return true;
                     }
                     else

@@ -17,7 +17,7 @@ namespace FieldDiary
 		public FormAbout()
 		{
 			InitializeComponent();
-			lab_Product.Text = "Field Diary " + typeof(FormAbout).Assembly.GetName().Version.ToString();
+			lab_Product.Text = "Field Diary";
 			lab_Registration.Text = LocalManager.GetString(Settings.do_shoi ? "Unregistered" : "Registered");
 		}
 

@@ -150,7 +150,7 @@ namespace FieldDiary
 			this.SuspendLayout();
 
 			this.tab_Control.Location = new Point(8, 8);
-			this.tab_Control.Size = new Size(496, 360);
+			this.tab_Control.Size = new Size(560, 360);
 			this.tab_Control.Controls.AddRange(new Control[] { this.tab_General, this.tab_Weather, this.tab_Notes });
 			this.tab_General.Text = "General";
 			this.tab_Weather.Text = "Weather";
@@ -160,7 +160,7 @@ namespace FieldDiary
 			this.lab_Name.Size = new Size(80, 20);
 			this.lab_Name.Text = "Name:";
 			this.txt_Name.Location = new Point(96, 8);
-			this.txt_Name.Size = new Size(380, 20);
+			this.txt_Name.Size = new Size(444, 20);
 			this.txt_Name.MaxLength = 200;
 			this.tab_General.Controls.AddRange(new Control[] { this.lab_Name, this.txt_Name });
 
@@ -191,16 +191,16 @@ namespace FieldDiary
 			AddWeatherRow(10, "Water state:", this.num_WaterState, null);
 			AddWeatherRow(11, "Snow cover:", this.txt_SnowCover, this.cmb_HeightUnits);
 
-			this.btn_OK.Location = new Point(348, 376);
+			this.btn_OK.Location = new Point(412, 376);
 			this.btn_OK.Size = new Size(75, 24);
 			this.btn_OK.Text = "OK";
 			this.btn_OK.Click += new EventHandler(this.btn_OK_Click);
 			this.btn_Cancel.DialogResult = DialogResult.Cancel;
-			this.btn_Cancel.Location = new Point(429, 376);
+			this.btn_Cancel.Location = new Point(493, 376);
 			this.btn_Cancel.Size = new Size(75, 24);
 			this.btn_Cancel.Text = "Cancel";
 			this.CancelButton = this.btn_Cancel;
-			this.ClientSize = new Size(512, 408);
+			this.ClientSize = new Size(576, 408);
 			this.Controls.AddRange(new Control[] { this.tab_Control, this.btn_OK, this.btn_Cancel });
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
@@ -208,6 +208,7 @@ namespace FieldDiary
 			this.ShowInTaskbar = false;
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "Entry";
+			this.Load += new EventHandler(this.FormEntry_Load);
 			this.ResumeLayout(false);
 		}
 
@@ -229,6 +230,12 @@ namespace FieldDiary
 				units.Size = new Size(150, 20);
 				this.tab_Weather.Controls.Add(units);
 			}
+		}
+
+		private void FormEntry_Load(object sender, EventArgs e)
+		{
+			// Mono запрещает все открытые формы на время диалога, и встроенную тоже.
+			frm_emb.Enabled = true;
 		}
 
 		private void Float_Validating(object sender, System.ComponentModel.CancelEventArgs e)

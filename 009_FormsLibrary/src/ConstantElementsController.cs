@@ -429,7 +429,7 @@ namespace FormsLibrary
 						ShowMessage.SimpleInfo(message);
 						// Only this node is removed rather than the tree being rebuilt, so the
 						// selection and expansion elsewhere stay as they are.
-						locations_tree.Nodes.Remove(locations_tree.SelectedNode);
+						locations_tree.SelectedNode.Remove();
 					}
 					else
 					{
@@ -549,7 +549,7 @@ namespace FormsLibrary
 					{
 						message = LocalManager.GetString("RouteDeleted");
 						ShowMessage.SimpleInfo(message);
-						locations_tree.Nodes.Remove(locations_tree.SelectedNode);
+						locations_tree.SelectedNode.Remove();
 					}
 					else
 					{
@@ -673,7 +673,7 @@ namespace FormsLibrary
 					{
 						message = LocalManager.GetString("AreaDeleted");
 						ShowMessage.SimpleInfo(message);
-						locations_tree.Nodes.Remove(locations_tree.SelectedNode);
+						locations_tree.SelectedNode.Remove();
 					}
 					else
 					{

@@ -144,7 +144,9 @@ namespace FormsLibrary
 				return;
 			if (index >= plants.Rows.Count) index = plants.Rows.Count - 1;
 			if (index < 0) index = 0;
-			grid_Plants.CurrentRowIndex = index;
+			// До показа формы строку задать нельзя (Mono); тогда текущая - первая.
+			if (grid_Plants.IsHandleCreated)
+				grid_Plants.CurrentRowIndex = index;
 			ShowPlant(index);
 		}
 

@@ -51,9 +51,8 @@ namespace FormsLibrary
 		/// </summary>
 		public void LoadData(Guid AreaGuid, Guid OwnerGuid, string OwnerType)
 		{
-			if (AreaGuid != Guid.Empty)
-				area = Area.GetArea(AreaGuid);
-			if (area == null)
+			area = Area.GetArea(AreaGuid);
+			if (area == null || AreaGuid == Guid.Empty)
 			{
 				area = new Area(AreaGuid);
 				area.OwnerGuid = OwnerGuid;

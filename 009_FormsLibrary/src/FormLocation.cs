@@ -52,9 +52,8 @@ namespace FormsLibrary
 		/// </summary>
 		public void LoadData(Guid LocationGuid)
 		{
-			if (LocationGuid != Guid.Empty)
-				location = FieldDiaryData.Location.GetByGuid(LocationGuid);
-			if (location == null)
+			location = FieldDiaryData.Location.GetByGuid(LocationGuid);
+			if (location == null || LocationGuid == Guid.Empty)
 			{
 				location = new FieldDiaryData.Location();
 				if (LocationGuid != Guid.Empty) location.Guid = LocationGuid;
@@ -88,7 +87,10 @@ namespace FormsLibrary
 			txt_Land.DataBindings.Add("Text", location, "LandName");
 			txt_City.DataBindings.Add("Text", location, "NearestCityName");
 			txt_Altitude.DataBindings.Add("Text", location, "Altitude");
-			FormSpecies.BindUnits(cmb_Country, FieldDiaryData.Location.GetAllCountries(), "COUNTRY_NAME", "COUNTRY_CODE", location, "CountryCode");
+			// Пустая строка - страна не выбрана, как в таблицах единиц.
+			DataTable countries = FieldDiaryData.Location.GetAllCountries();
+			countries.Rows.Add(new object[] { "", "", "" });
+			FormSpecies.BindUnits(cmb_Country, countries, "COUNTRY_NAME", "COUNTRY_CODE", location, "CountryCode");
 			FormSpecies.BindUnits(cmb_AltitudeUnits, CommonData.FillSizesUnits(), "size_name", "Unit", location, "AltitudeUnits");
 			Binding b = new Binding("RTFText", location, "Notes");
 			b.Format += new ConvertEventHandler(rtf_Format);
@@ -200,7 +202,7 @@ namespace FormsLibrary
 			this.group_Location.Controls.Add(this.txt_Altitude);
 			this.group_Location.Controls.Add(this.lab_AltitudeUnits);
 			this.group_Location.Controls.Add(this.cmb_AltitudeUnits);
-			this.group_Location.Location = new System.Drawing.Point(8, 8);
+			this.group_Location.Location = new System.Drawing.Point(8, 48);
 			this.group_Location.Name = "group_Location";
 			this.group_Location.Size = new System.Drawing.Size(680, 169);
 			this.group_Location.TabIndex = 1;

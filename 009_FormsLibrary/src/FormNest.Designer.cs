@@ -215,7 +215,7 @@ namespace FormsLibrary
             this.label3.Location = new System.Drawing.Point(8, 52);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(112, 16);
-            this.label3.Text = "Height above ground:";
+            this.label3.Text = "Above ground:";
             // txt_HeightAt
             this.txt_HeightAt.Location = new System.Drawing.Point(128, 49);
             this.txt_HeightAt.Name = "txt_HeightAt";
@@ -552,6 +552,7 @@ namespace FormsLibrary
             this.MinimizeBox = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Closed += new System.EventHandler(this.Form_Closed);
+            this.Load += new System.EventHandler(this.Form_Load);
             this.tabControl_Nest.ResumeLayout(false);
             this.tab_General.ResumeLayout(false);
             this.tab_Nest.ResumeLayout(false);
@@ -648,6 +649,12 @@ namespace FormsLibrary
                 // Форма остается открытой.
                 DialogResult = DialogResult.None;
             }
+        }
+
+        private void Form_Load(object sender, EventArgs e)
+        {
+            // Mono запрещает все открытые формы на время диалога, и встроенную тоже.
+            frm_emb.Enabled = true;
         }
 
         private void Form_Closed(object sender, EventArgs e)

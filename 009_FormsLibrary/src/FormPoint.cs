@@ -71,9 +71,8 @@ namespace FormsLibrary
 		/// </summary>
 		public void LoadData(Guid PointGuid, Guid OwnerGuid, string OwnerType)
 		{
-			if (PointGuid != Guid.Empty)
-				point = SinglePoint.GetByGuid(PointGuid);
-			if (point == null)
+			point = SinglePoint.GetByGuid(PointGuid);
+			if (point == null || PointGuid == Guid.Empty)
 			{
 				point = new SinglePoint();
 				if (PointGuid != Guid.Empty) point.PointGuid = PointGuid;

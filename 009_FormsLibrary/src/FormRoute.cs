@@ -47,9 +47,8 @@ namespace FormsLibrary
 		/// </summary>
 		public void LoadData(Guid RouteGuid, Guid OwnerGuid, string OwnerType)
 		{
-			if (RouteGuid != Guid.Empty)
-				route = Route.GetRoute(RouteGuid);
-			if (route == null)
+			route = Route.GetRoute(RouteGuid);
+			if (route == null || RouteGuid == Guid.Empty)
 			{
 				route = new Route(RouteGuid);
 				route.OwnerGuid = OwnerGuid;

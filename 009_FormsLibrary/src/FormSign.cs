@@ -441,6 +441,7 @@ namespace FormsLibrary
 			this.MinimizeBox = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Closed += new System.EventHandler(this.Form_Closed);
+			this.Load += new System.EventHandler(this.Form_Load);
 			this.tabControl_Sign.ResumeLayout(false);
 			this.tab_General.ResumeLayout(false);
 			this.tab_Notes.ResumeLayout(false);
@@ -513,6 +514,12 @@ namespace FormsLibrary
 				ShowMessage.SimpleError(LocalManager.GetString("UnknownError"));
 				DialogResult = DialogResult.None;
 			}
+		}
+
+		private void Form_Load(object sender, EventArgs e)
+		{
+			// Mono запрещает все открытые формы на время диалога, и встроенную тоже.
+			frm_emb.Enabled = true;
 		}
 
 		private void Form_Closed(object sender, EventArgs e)

@@ -229,7 +229,9 @@ namespace FormsLibrary
 				return;
 			if (index >= units.Rows.Count) index = units.Rows.Count - 1;
 			if (index < 0) index = 0;
-			grid_Units.CurrentRowIndex = index;
+			// До показа формы строку задать нельзя (Mono); тогда текущая - первая.
+			if (grid_Units.IsHandleCreated)
+				grid_Units.CurrentRowIndex = index;
 			ShowUnit(index);
 		}
 
@@ -939,6 +941,7 @@ namespace FormsLibrary
 			this.MinimizeBox = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Closed += new System.EventHandler(this.Form_Closed);
+			this.Load += new System.EventHandler(this.Form_Load);
 			((System.ComponentModel.ISupportInitialize)(this.grid_Units)).EndInit();
 			this.tabControl_Animal.ResumeLayout(false);
 			this.tab_General.ResumeLayout(false);
@@ -1027,6 +1030,12 @@ namespace FormsLibrary
 				ShowMessage.SimpleError(LocalManager.GetString("UnknownError"));
 				DialogResult = DialogResult.None;
 			}
+		}
+
+		private void Form_Load(object sender, EventArgs e)
+		{
+			// Mono запрещает все открытые формы на время диалога, и встроенную тоже.
+			frm_emb.Enabled = true;
 		}
 
 		private void Form_Closed(object sender, EventArgs e)

@@ -570,6 +570,7 @@ namespace FormsLibrary
 			this.StartPosition = ((System.Windows.Forms.FormStartPosition)(resources.GetObject("$this.StartPosition")));
 			this.Text = resources.GetString("$this.Text");
 			this.Closed += new System.EventHandler(this.FormUserObject_Closed);
+			this.Load += new System.EventHandler(this.FormUserObject_Load);
 			this.tabControl_Nest.ResumeLayout(false);
 			this.tab_General.ResumeLayout(false);
 			this.group_UDD.ResumeLayout(false);
@@ -601,6 +602,12 @@ namespace FormsLibrary
 				return true;
 			}
 			return false;
+		}
+
+		private void FormUserObject_Load(object sender, System.EventArgs e)
+		{
+			// Mono запрещает все открытые формы на время диалога, и встроенную тоже.
+			frm_emb.Enabled=true;
 		}
 
 		private void FormUserObject_Closed(object sender, System.EventArgs e)

@@ -22,8 +22,9 @@ namespace UserDDControl
             cmb.Width = 200;
             foreach (string item in parameter.Items)
                 cmb.Items.Add(item);
-            // Значение, которого нет в списке, остается невыбранным
-            cmb.SelectedIndex = cmb.Items.IndexOf(val);
+            // Значение, которого нет в списке (или нет значения), остается невыбранным
+            if (val != null)
+                cmb.SelectedIndex = cmb.Items.IndexOf(val);
             cmb.Location = EC.EntryPoint;
             EC.Group.Controls.Add(cmb);
             return EC;

@@ -32,7 +32,7 @@ namespace FieldDiary.Tests
             Ui.Run(delegate
             {
                 FormSettings f = Open();
-                Ui.Field<RadioButton>(f, "rad_Password").Checked = true;
+                Ui.Field<RadioButton>(f, "rad_Password").PerformClick();
                 Ui.Field<TextBox>(f, "txt_Password").Text = "owl";
                 Ui.Field<TextBox>(f, "txt_Password2").Text = "owl";
                 ClickOk(f);
@@ -41,7 +41,7 @@ namespace FieldDiary.Tests
                 f = Open();
                 Assert.True(Ui.Field<RadioButton>(f, "rad_Password").Checked);
                 Assert.Equal("owl", Ui.Field<TextBox>(f, "txt_Password").Text);
-                Ui.Field<RadioButton>(f, "rad_NoPassword").Checked = true;
+                Ui.Field<RadioButton>(f, "rad_NoPassword").PerformClick();
                 ClickOk(f);
                 Settings.LoadSettings();
                 Assert.Equal(97, Settings.Doc.Mark);
@@ -55,7 +55,7 @@ namespace FieldDiary.Tests
             {
                 File.Delete(SettingsFile);
                 FormSettings f = Open();
-                Ui.Field<RadioButton>(f, "rad_Password").Checked = true;
+                Ui.Field<RadioButton>(f, "rad_Password").PerformClick();
                 Ui.Field<TextBox>(f, "txt_Password").Text = "owl";
                 Ui.Field<TextBox>(f, "txt_Password2").Text = "lark";
                 var seen = Ui.AnswerMessage(DialogResult.OK);
@@ -93,8 +93,8 @@ namespace FieldDiary.Tests
             Ui.Run(delegate
             {
                 FormSettings f = Open();
-                Ui.Field<RadioButton>(f, "rad_Schedule").Checked = true;
-                Ui.Field<RadioButton>(f, "rad_Weeks").Checked = true;
+                Ui.Field<RadioButton>(f, "rad_Schedule").PerformClick();
+                Ui.Field<RadioButton>(f, "rad_Weeks").PerformClick();
                 Ui.Field<NumericUpDown>(f, "num_Weeks").Value = 2;
                 ClickOk(f);
                 Settings.LoadSettings();
@@ -106,7 +106,7 @@ namespace FieldDiary.Tests
                 f = Open();
                 Assert.True(Ui.Field<RadioButton>(f, "rad_Weeks").Checked);
                 Assert.Equal(2, Ui.Field<NumericUpDown>(f, "num_Weeks").Value);
-                Ui.Field<RadioButton>(f, "rad_User").Checked = true;
+                Ui.Field<RadioButton>(f, "rad_User").PerformClick();
                 Assert.False(Ui.Field<GroupBox>(f, "gr_Schedule").Enabled);
                 ClickOk(f);
                 Settings.LoadSettings();

@@ -36,7 +36,15 @@ namespace FormsLibrary.Tests
         {
             TreeView tree = new TreeView();
             grid = new DataGrid();
-            DiaryTreeController dtc = new DiaryTreeController(tree, grid, new ImageList(), new LinkLabel());
+            Form main = new Form();
+            main.Controls.Add(tree);
+            main.Controls.Add(grid);
+            main.Show();
+            // the object type icons, as many as the main window has
+            ImageList types = new ImageList();
+            for (int i = 0; i < 4; i++)
+                types.Images.Add(new System.Drawing.Bitmap(16, 16));
+            DiaryTreeController dtc = new DiaryTreeController(tree, grid, types, new LinkLabel());
             TreeNode node = new TreeNode(e.EntryName);
             Tag tag = new Tag();
             tag.ItemGuid = e.EntryGuid;
@@ -53,6 +61,7 @@ namespace FormsLibrary.Tests
             Nest n = new Nest();
             n.EntryGuid = e.EntryGuid;
             n.AnimalScienceName = name;
+            n.ObjectDateTime = e.EntryDate;
             Assert.True(n.SaveNest());
             return n;
         }
@@ -79,6 +88,7 @@ namespace FormsLibrary.Tests
                 DataTable t = (DataTable)grid.DataSource;
                 Assert.Equal(1, t.Rows.Count);
                 Assert.Equal("Sign", t.Rows[0]["OBJECT_TYPE"]);
+                grid.FindForm().Close();
             });
         }
 
@@ -220,20 +230,29 @@ namespace FormsLibrary.Tests
         public void J30_EditObjectFromGrid()
         {
             Entry e = NewEntry();
-            Nest n = SavedNest(e, "Parus major");
+            Animal a = new Animal();
+            a.EntryGuid = e.EntryGuid;
+            a.AnimalScienceName = "Corvus corax";
+            Assert.True(a.Save());
+            AnimalUnit u = new AnimalUnit();
+            u.AnimalGuid = a.AnimalGuid;
+            u.AnimalUnitNumber = 1;
+            u.AnimalDescription = "adult";
+            Assert.True(u.SaveAnimalUnit());
             Ui.Run(() =>
             {
                 DataGrid grid;
                 DiaryTreeController dtc = Controller(e, out grid);
                 grid.CurrentRowIndex = 0;
-                Ui.Answer("FormNest", f =>
+                Ui.Answer("FormSpecies", f =>
                 {
-                    Assert.Equal("Parus major", F<TextBox>(f, "txt_Science").Text);
-                    F<TextBox>(f, "txt_Science").Text = "Parus caeruleus";
+                    Assert.Equal("adult", F<TextBox>(f, "txt_UnitDescr").Text);
+                    F<TextBox>(f, "txt_Science").Text = "Corvus corone";
                     Click(f, "btn_Close");
                 });
                 dtc.EditObject();
-                Assert.Equal("Parus caeruleus", Nest.GetNestByGuid(n.NestGuid).AnimalScienceName);
+                Assert.Equal("Corvus corone", ((DataTable)grid.DataSource).Rows[0]["OBJECT_DESCR"]);
+                grid.FindForm().Close();
             });
         }
 
@@ -251,6 +270,7 @@ namespace FormsLibrary.Tests
                 dtc.DeleteObject();
                 Assert.Equal(0, ((DataTable)grid.DataSource).Rows.Count);
                 Assert.Null(Nest.GetNestByGuid(n.NestGuid));
+                grid.FindForm().Close();
             });
         }
 
@@ -266,8 +286,13 @@ namespace FormsLibrary.Tests
                 Ui.Answer("FormNest", f =>
                 {
                     FormObjectEmbedded emb = F<FormObjectEmbedded>(f, "frm_emb");
-                    F<DateTimePicker>(emb, "ctrl_Calendar").Value = new DateTime(2021, 6, 2);
-                    F<ComboBox>(emb, "cmb_Hours").SelectedValue = 7;
+                    DateTimePicker date = F<DateTimePicker>(emb, "ctrl_Calendar");
+                    ComboBox hours = F<ComboBox>(emb, "cmb_Hours");
+                    // a day picked in the calendar keeps the time; leaving the picker hands it on
+                    date.Focus();
+                    date.Value = new DateTime(2021, 6, 2) + date.Value.TimeOfDay;
+                    hours.Focus();
+                    hours.SelectedValue = 7;
                     F<ComboBox>(emb, "cmb_Mins").SelectedValue = 30;
                     Assert.True(((ISightingForms)f).WasChanged);
                     Click(f, "btn_Close");

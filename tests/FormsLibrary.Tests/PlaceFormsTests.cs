@@ -36,9 +36,14 @@ namespace FormsLibrary.Tests
             ArrayList seen = new ArrayList();
             Ui.Answer("MessageBoxForm", m =>
             {
-                seen.AddRange(Ui.AnswerMessage(DialogResult.OK));
+                seen.Add(m.Text);
                 m.DialogResult = DialogResult.Yes;
                 m.Close();
+                Ui.Answer("MessageBoxForm", i =>
+                {
+                    seen.Add(i.Text);
+                    i.Close();
+                });
             });
             return seen;
         }
@@ -153,7 +158,7 @@ namespace FormsLibrary.Tests
                 tree.SelectedNode = Node("Lake");
                 ArrayList seen = YesThenOk();
                 cec.DeleteLocation();
-                Assert.Single(seen);
+                Assert.Equal(2, seen.Count);
                 Assert.Empty(tree.Nodes);
                 Assert.Null(Area.GetArea(area));
                 Assert.Empty(SinglePoint.GetAllPointsByOwnerForTable(area));
@@ -383,8 +388,9 @@ namespace FormsLibrary.Tests
             Lake();
             Ui.Run(() =>
             {
-                AssertLimit(Ui.AnswerMessage(DialogResult.OK));
+                ArrayList seen = Ui.AnswerMessage(DialogResult.OK);
                 cec.NewLocation();
+                AssertLimit(seen);
                 Assert.Single(Location.GetAllLocations());
             });
         }
@@ -397,8 +403,9 @@ namespace FormsLibrary.Tests
             {
                 LakeTree(cec);
                 tree.SelectedNode = Node("Oak");
-                AssertLimit(Ui.AnswerMessage(DialogResult.OK));
+                ArrayList seen = Ui.AnswerMessage(DialogResult.OK);
                 cec.NewPoint();
+                AssertLimit(seen);
                 Assert.Single(Node("Reeds").Nodes);
             });
         }
@@ -411,8 +418,9 @@ namespace FormsLibrary.Tests
             {
                 LakeTree(cec);
                 tree.SelectedNode = Node("Shore");
-                AssertLimit(Ui.AnswerMessage(DialogResult.OK));
+                ArrayList seen = Ui.AnswerMessage(DialogResult.OK);
                 cec.NewRoute();
+                AssertLimit(seen);
                 Assert.Equal(2, Node("Lake").Nodes.Count);
             });
         }
@@ -425,8 +433,9 @@ namespace FormsLibrary.Tests
             {
                 LakeTree(cec);
                 tree.SelectedNode = Node("Lake");
-                AssertLimit(Ui.AnswerMessage(DialogResult.OK));
+                ArrayList seen = Ui.AnswerMessage(DialogResult.OK);
                 cec.NewArea();
+                AssertLimit(seen);
                 Assert.Equal(2, Node("Lake").Nodes.Count);
             });
         }

@@ -13,7 +13,7 @@ namespace UserDDControl.Tests
     /// <summary>
     /// User-defined fields of an object class, used through UDDControl, FormUDDList and FormUDDEdit.
     /// </summary>
-    public class UDDTests
+    public class UDDTests : IDisposable
     {
         const string Cls = "Birds";
         static readonly Guid Owner = Guid.NewGuid();
@@ -23,7 +23,11 @@ namespace UserDDControl.Tests
         public UDDTests()
         {
             TestDb.Fresh();
-            // Forms a failed test left open must not answer for the next one
+        }
+
+        public void Dispose()
+        {
+            // Forms left open neither answer for the next test nor hold the test process at its end
             Ui.Run(() => { foreach (Form f in new ArrayList(Application.OpenForms)) f.Dispose(); });
         }
 
@@ -275,7 +279,7 @@ namespace UserDDControl.Tests
             File.WriteAllText(src, "feathers");
             File.Delete(target);
             Guid copy = Guid.Empty;
-            string name, dir;
+            DBLibrary.UserFilesDAL files = new DBLibrary.UserFilesDAL();
             Ui.Run(() =>
             {
                 object control = FieldControls(Host())[field];
@@ -286,7 +290,7 @@ namespace UserDDControl.Tests
                 string stored = Path.Combine(Application.StartupPath, "Documents", "UDD", copy.ToString());
                 Assert.Equal("feathers", File.ReadAllText(stored));
                 Assert.Equal("udd-photo.txt", dal.GetFullData(Cls, Owner).Rows[0]["field_value"]);
-                Assert.Equal(1, dal.GetUDDFileInfo(copy, out name, out dir));
+                Assert.Equal(1, files.GetFile(copy).Rows.Count);
 
                 AnswerFile(target);
                 Ui.AnswerMessage(DialogResult.OK);
@@ -305,11 +309,11 @@ namespace UserDDControl.Tests
                 Assert.False(File.Exists(stored));
             });
             Assert.Equal(DBNull.Value, dal.GetFullData(Cls, Owner).Rows[0]["field_value"]);
-            Assert.Equal(0, dal.GetUDDFileInfo(copy, out name, out dir));
+            Assert.Equal(0, files.GetFile(copy).Rows.Count);
         }
 
         [Fact]
-        public void J72_PathOnlyFileIsOpenedFromItsPlace()
+        public void J72_PathOnlyFileKeepsItsPathAndAVanishedOneIsNotOpened()
         {
             FileType type = new FileType();
             type.SaveOnlyPath = true;
@@ -324,7 +328,8 @@ namespace UserDDControl.Tests
                 Click(control, "btn_Browse");
                 Assert.Equal(src, dal.GetFullData(Cls, Owner).Rows[0]["field_value"]);
                 Assert.Equal(Guid.Empty, Ui.Field<Guid>(control, "file_guid"));
-                // An existing file is handed to the shell without a message; a vanished one is refused
+                // An existing file goes to the shell without a message (Mono's shell opens no documents,
+                // the code swallows that); a vanished one is refused
                 Click(control, "btn_Open");
                 File.Delete(src);
                 ArrayList refused = Ui.AnswerMessage(DialogResult.OK);
