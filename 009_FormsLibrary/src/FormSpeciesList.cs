@@ -58,6 +58,9 @@ namespace FormsLibrary
 			common_field = CommonNameField;
 			latin_box = LatinBox;
 			common_box = CommonBox;
+			// Mono связывает колонки с полями при смене источника: имена нужны до него.
+			col_Latin.MappingName = latin_field;
+			col_Common.MappingName = common_field;
 
 			RefreshTable();
 		}
