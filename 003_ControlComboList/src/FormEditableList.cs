@@ -392,6 +392,8 @@ namespace ControlComboList
 
 		private void RefreshTable() {
 			this.grid.DataSource = this.dal.GetList(this.table_name, this.number_field, this.items_field);
+			// Mono's DataGrid opens a cell editor on focus, which fails in an empty list without a new row.
+			((DataTable)this.grid.DataSource).DefaultView.AllowNew = false;
 			// The column mappings follow the field names given to LoadData, so the same grid can
 			// show any list table.
 			this.col_Number.MappingName = this.number_field;

@@ -1350,7 +1350,7 @@ namespace ControlFiles
 			// Sizes are divided by 1000, not 1024. For example, 1234567 bytes gives 1234.567,
 			// shown as "1 234.57 K" where the culture uses two decimals and a dot.
 			float fsize = (float)size/1000;
-			NumberFormatInfo fi = Thread.CurrentThread.CurrentUICulture.NumberFormat;
+			NumberFormatInfo fi = (NumberFormatInfo)Thread.CurrentThread.CurrentUICulture.NumberFormat.Clone();
 			fi.NumberGroupSeparator = " ";
 			result = fsize.ToString("N",fi)+" K";
 			return(result);

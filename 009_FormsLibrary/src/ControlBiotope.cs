@@ -140,6 +140,8 @@ namespace FormsLibrary
 			bool any = plants != null && plants.Rows.Count > 0;
 			foreach (Control c in plant_boxes)
 				c.Enabled = any;
+			// Пустая таблица с колонками падает в Mono при входе в нее (DataGrid.Edit).
+			grid_Plants.Enabled = any;
 			if (!any)
 				return;
 			if (index >= plants.Rows.Count) index = plants.Rows.Count - 1;

@@ -206,7 +206,7 @@ namespace FormsLibrary
 			BindUnits(cmb_Count, CodeTable(new string[] { "S", "Single", "Одна особь", "P", "Pair", "Пара",
 				"G", "Group", "Группа", "", "", "" }), "Code", "Code", animal, "AnimalsCount");
 			BindUnits(cmb_DistanceUnits, CommonData.FillIntervalUnits(), "Unit_name", "Unit", animal, "DistanceUnits");
-			// Поля единицы учета привязываются в BindUnit
+			// Поля единицы учета привязываются в ShowUnit
 			BindUnits(cmb_Sex, CodeTable(new string[] { "0", "Unknown", "Не определен", "M", "Male", "Самец",
 				"F", "Female", "Самка" }), "Code", "Code", null, null);
 			BindUnits(cmb_SizeUnits, CommonData.FillSizesUnits(), "size_name", "Unit", null, null);
@@ -225,6 +225,8 @@ namespace FormsLibrary
 			units = animal.GetAllAnimalUnits();
 			grid_Units.DataSource = units;
 			group_Unit.Enabled = units != null && units.Rows.Count > 0;
+			// Пустая таблица с колонками падает в Mono при входе в нее (DataGrid.Edit).
+			grid_Units.Enabled = group_Unit.Enabled;
 			if (!group_Unit.Enabled)
 				return;
 			if (index >= units.Rows.Count) index = units.Rows.Count - 1;

@@ -101,6 +101,8 @@ namespace FormsLibrary
 			col_Common.MappingName = common_field;
 
 			int count = ((DataTable)grid.DataSource).Rows.Count;
+			// Пустая таблица с колонками падает в Mono при входе в нее (DataGrid.Edit).
+			grid.Enabled = count != 0;
 			if (count == 0)
 			{
 				lab_Empty.Visible = true;

@@ -1,12 +1,12 @@
 /*
- * Stand-in for two functions of Windows' shell32.dll, for Mono on Linux:
- *   SHGetFileInfo - the file's icon (small or large) and type name (ControlFiles.FormFileInfo);
- *   ShellExecute  - "Open with" (ControlFiles.Control_Files runs RunDll32 shell32.dll,OpenAs_RunDLL <file>).
- * ControlFiles.dll.config maps "shell32.dll" here; ControlFiles.csproj builds it with cc.
- * The type comes from the file's content (GIO, shared-mime-info), its name is the MIME type's
- * description, its icon the MIME icon of the Adwaita/hicolor theme, given as a libgdiplus
- * HICON (what Mono's Icon.FromHandle reads). ShellExecute hands the file to xdg-open where
- * there is one.
+ * Заглушка (stand-in) двух функций shell32.dll Windows для Mono на Linux:
+ *   SHGetFileInfo - значок файла (маленький или большой) и название его типа (ControlFiles.FormFileInfo);
+ *   ShellExecute  - "Открыть с помощью" (Control_Files запускает RunDll32 shell32.dll,OpenAs_RunDLL <файл>)
+ *                   и открытие программой по умолчанию.
+ * ControlFiles.dll.config направляет сюда "shell32.dll"; собирает её ControlFiles.csproj (cc).
+ * Тип файла определяется по содержимому (GIO, shared-mime-info), название - описание типа MIME,
+ * значок - значок типа из темы Adwaita/hicolor, отдаётся как HICON libgdiplus (его читает
+ * Icon.FromHandle в Mono). ShellExecute передаёт файл программе открытия машины (xdg-open), где она есть.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -28,7 +28,7 @@ int GdipCreateBitmapFromFile(const unsigned short *filename, gpointer *bitmap);
 int GdipCreateHICONFromBitmap(gpointer bitmap, gpointer *hicon);
 int GdipDisposeImage(gpointer image);
 
-/* SHFILEINFO as Mono marshals FormFileInfo.SHFILEINFO (strings as char pointers) */
+/* SHFILEINFO так, как Mono передаёт FormFileInfo.SHFILEINFO (строки - указатели char*) */
 typedef struct {
 	gpointer hIcon;
 	gpointer iIcon;
@@ -41,7 +41,7 @@ typedef struct {
 #define SHGFI_ICON 0x100
 #define SHGFI_TYPENAME 0x400
 
-/* The theme's icon for the first of the names that has one, as an HICON; NULL if none */
+/* Значок темы для первого из имён, у которого он есть, как HICON; NULL, если нет */
 static gpointer load_icon(const char *const *names, int size)
 {
 	static const char *themes[] = { "Adwaita", "hicolor" };
@@ -84,7 +84,7 @@ gpointer SHGetFileInfo(const char *pszPath, unsigned int dwFileAttributes, SHFIL
 	}
 	if (uFlags & SHGFI_TYPENAME) {
 		char *description = g_content_type_get_description(type);
-		free(psfi->szTypeName); /* Mono frees the new one after reading it back */
+		free(psfi->szTypeName); /* новую строку Mono освобождает, прочитав */
 		psfi->szTypeName = strdup(description);
 		g_free(description);
 	}
@@ -92,7 +92,7 @@ gpointer SHGetFileInfo(const char *pszPath, unsigned int dwFileAttributes, SHFIL
 	return (gpointer)1;
 }
 
-/* Hands the file (for RunDll32 "shell32.dll, OpenAs_RunDLL <file>": that file) to xdg-open */
+/* Передаёт файл (для RunDll32 "shell32.dll, OpenAs_RunDLL <файл>" - этот файл) в xdg-open */
 int ShellExecute(int hwnd, const char *lpOperation, const char *lpFile, const char *lpParameters, const char *lpDirectory, int nShowCmd)
 {
 	const char *target = lpFile;
@@ -104,11 +104,11 @@ int ShellExecute(int hwnd, const char *lpOperation, const char *lpFile, const ch
 	if (pid < 0)
 		return 0;
 	if (pid == 0) {
-		/* the grandchild runs the opener, so nothing is left to wait for */
+		/* программу открытия запускает внук, ждать его не нужно */
 		if (fork() == 0)
 			execlp("sh", "sh", "-c", "command -v xdg-open >/dev/null && exec xdg-open \"$1\"", "sh", target, (char *)NULL);
 		_exit(0);
 	}
 	waitpid(pid, NULL, 0);
-	return 42; /* more than 32: success */
+	return 42; /* больше 32: успех */
 }

@@ -104,6 +104,8 @@ namespace FormsLibrary.Tests
                 {
                     F<TextBox>(f, "txt_Science").Text = "Corvus corax";
                     F<TabControl>(f, "tabControl_Animal").SelectedIndex = 1;
+                    // the empty list can be clicked into
+                    F<DataGrid>(f, "grid_Units").Focus();
                     Click(f, "btn_AddUnit");
                     F<TextBox>(f, "txt_UnitDescr").Text = "first";
                     Click(f, "btn_AddUnit");

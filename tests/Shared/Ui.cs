@@ -13,7 +13,6 @@ namespace FieldDiary.Tests
     {
         static Thread thread;
         static readonly Queue work = new Queue();
-        static readonly AutoResetEvent ready = new AutoResetEvent(false);
 
         /// <summary>Runs the action on the UI thread and rethrows what it threw.</summary>
         public static void Run(Action action)
@@ -31,15 +30,25 @@ namespace FieldDiary.Tests
             Exception error = null;
             ManualResetEvent done = new ManualResetEvent(false);
             lock (work)
+            {
                 work.Enqueue((Action)delegate
                 {
                     try { action(); }
                     catch (Exception e) { error = e; }
                     finally { done.Set(); }
                 });
-            ready.Set();
-            if (!done.WaitOne(TimeSpan.FromSeconds(120)))
+                Monitor.PulseAll(work);
+            }
+            if (!done.WaitOne(TimeSpan.FromSeconds(60)))
+            {
+                // The stuck thread is left behind; the next test gets a new UI thread
+                lock (work)
+                {
+                    thread = null;
+                    work.Clear();
+                }
                 throw new TimeoutException("the UI action did not finish (an unanswered dialog?)");
+            }
             if (error != null)
                 throw new Exception(error.Message, error);
         }
@@ -48,17 +57,16 @@ namespace FieldDiary.Tests
         {
             while (true)
             {
-                ready.WaitOne();
-                while (true)
+                Action a;
+                lock (work)
                 {
-                    Action a = null;
-                    lock (work)
-                        if (work.Count > 0)
-                            a = (Action)work.Dequeue();
-                    if (a == null)
-                        break;
-                    a();
+                    while (work.Count == 0 && thread == Thread.CurrentThread)
+                        Monitor.Wait(work);
+                    if (thread != Thread.CurrentThread)
+                        return;
+                    a = (Action)work.Dequeue();
                 }
+                a();
             }
         }
 
