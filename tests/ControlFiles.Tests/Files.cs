@@ -53,7 +53,16 @@ namespace ControlFiles.Tests
             {
                 CommonDialog dialog = Ui.Field<CommonDialog>(f, "owner");
                 Ui.Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Ui.Field<Button>(dialog, "openSaveButton").PerformClick();
+                // Mono's dialog makes picture thumbnails on a thread of its own, and closing it
+                // meanwhile deadlocks: the button is clicked a little later.
+                Timer later = new Timer();
+                later.Interval = 500;
+                later.Tick += delegate
+                {
+                    later.Stop();
+                    Ui.Field<Button>(dialog, "openSaveButton").PerformClick();
+                };
+                later.Start();
             });
         }
 
