@@ -1213,6 +1213,9 @@ namespace ControlFiles
 			else
 			{
 				form = new SVLibrary.FormVideo();
+				// Without DirectX the player has already said so and closed itself; Mono's
+				// ShowDialog of a closed form would leave the other windows disabled.
+				if(!((SVLibrary.FormVideo)form).IsActivated) return null;
 				((SVLibrary.FormVideo)form).ShowAsSeparateWindow();
 			}
 			bool flag = false;

@@ -1171,9 +1171,10 @@ namespace ControlFiles
 
 					GetIcons();
 					// A new file invalidates any loaded preview and marks the content as not yet
-					// stored.
+					// stored; closing the form then asks to save it.
 					preview_loaded = false;
 					file_change = true;
+					file_was_changed = true;
 				}
 				else
 				{

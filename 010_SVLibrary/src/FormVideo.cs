@@ -663,8 +663,7 @@ namespace SVLibrary
 			try
 			{
 				comType = Type.GetTypeFromCLSID( Clsid.FilterGraph );
-				// Without DirectX (IsActivated false) the graph is never created.
-				if( comType == null || !is_activated )
+				if( comType == null )
 					throw new NotSupportedException( "DirectX (8.1 or higher) not installed?" );
 
 				comObj = Activator.CreateInstance( comType );

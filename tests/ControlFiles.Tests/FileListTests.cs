@@ -50,7 +50,19 @@ namespace ControlFiles.Tests
             Ui.Run(delegate
             {
                 Control_Files files = Files.Show(Guid.NewGuid());
-                Files.Attach(files, Path.Combine(dir, "photo.png"), false);
+                // OK without Save: closing asks, and Yes stores the file
+                Files.AnswerFileDialog(Path.Combine(dir, "photo.png"));
+                Ui.Answer("FormFileInfo", delegate(Form f)
+                {
+                    Ui.Answer("MessageBoxForm", delegate(Form question)
+                    {
+                        Ui.AnswerMessage(DialogResult.OK);
+                        question.DialogResult = DialogResult.Yes;
+                        question.Close();
+                    });
+                    Ui.Field<Button>(f, "btn_Close").PerformClick();
+                });
+                Files.Press(files, "btn_AddFile");
                 Files.Attach(files, Path.Combine(dir, "notes.txt"), true);
 
                 // no sort order chosen: the order of attaching
@@ -140,6 +152,25 @@ namespace ControlFiles.Tests
             });
             Assert.Equal("40 x 30 pixels", size);
             Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "photo.png")));
+        }
+
+        [Fact]
+        public void J64_ClipWithoutDirectXIsReportedAndTheListStaysUsable()
+        {
+            TestDb.Fresh();
+            string dir = Files.Folder();
+            File.WriteAllBytes(Path.Combine(dir, "clip.avi"), new byte[] { 1, 2, 3 });
+            Ui.Run(delegate
+            {
+                Control_Files files = Files.Show(Guid.NewGuid());
+                Files.Attach(files, Path.Combine(dir, "clip.avi"), false);
+                Files.Select(files, 0);
+                ArrayList seen = Ui.AnswerMessage(DialogResult.OK);
+                Files.Press(files, "btn_Open");
+
+                Assert.Contains(LocalManager.GetString("DirectXNotInstalled"), (string)seen[0]);
+                Assert.True(files.FindForm().Enabled);
+            });
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.IO;
 using System.Windows.Forms;
 using CommonLibrary;
 using FieldDiary.Tests;
@@ -21,23 +20,6 @@ namespace SVLibrary.Tests
                 Assert.Contains(LocalManager.GetString("DirectXNotInstalled"), (string)seen[0]);
                 Assert.False(player.IsActivated);
             });
-        }
-
-        // The file list hands a clip to the player without asking IsActivated: no graph may be
-        // built then (creating the DirectShow object aborts Mono).
-        [Fact]
-        public void ClipLoadedWithoutDirectXBuildsNoGraph()
-        {
-            string clip = Path.GetTempFileName();
-            Ui.Run(() =>
-            {
-                Ui.AnswerMessage(DialogResult.OK);
-                FormVideo player = new FormVideo();
-                player.ShowAsSeparateWindow();
-                Assert.True(player.LoadFile(clip));
-                Assert.Null(Ui.Field<object>(player, "graphBuilder"));
-            });
-            File.Delete(clip);
         }
 
         [Fact]
