@@ -314,7 +314,8 @@ namespace ControlFiles {
 			}
 			// Try to load picture
 			try {
-				bmp = new Bitmap(FilePath);
+				// A 32-bit copy: Mono's GDI+ draws nothing of a 24-bit picture (a JPEG) shown at its own size.
+				using(Bitmap file = new Bitmap(FilePath)) bmp = new Bitmap(file);
 			}
 			catch(Exception) {
 				ShowMessage.Error(LocalManager.GetString("UnknownError"), MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
@@ -457,6 +458,8 @@ namespace ControlFiles {
 		/// Show image with current size.
 		/// </summary>
 		private void ActualSize() {
+			// The state comes first: a resize of the form below must not fit the picture again.
+			pict_state = PictureState.ActualSize;
 			// If actual size is too big, resize form
 			pict_Preview.SizeMode = PictureBoxSizeMode.AutoSize;
 			if(is_separate_window) {

@@ -236,7 +236,7 @@ namespace DBLibrary
 		{
 			FolderBrowser fb = new FolderBrowser();
 			if (fb.ShowDialog() == DialogResult.OK)
-				txt_FileName.Text = Path.GetFullPath(fb.DirectoryPath) + "\\FiDi.gbk";			
+				txt_FileName.Text = Path.Combine(Path.GetFullPath(fb.DirectoryPath), "FiDi.gbk");			
 		}
 
 		private void btn_OK_Click(object sender, EventArgs e)

@@ -197,6 +197,9 @@ namespace FieldDiary
             // Loading objects for Guid.Empty replaces the grid contents before the tree is
             // rebuilt, so the grid never shows objects of an entry whose node is about to vanish.
             DataTable ObjectTable = Entry.GetAllObjects(Guid.Empty);
+            // Objects are added from the menu, not in the grid; without AllowNew an empty grid is
+            // not put into editing when it gets the focus (Mono's DataGrid then fails on the empty row list).
+            ObjectTable.DefaultView.AllowNew = false;
             entry_grid.DataSource = ObjectTable;
 
             diary_tree.Nodes.Clear();
@@ -513,6 +516,7 @@ namespace FieldDiary
                     entry_guid = ((Tag)diary_tree.SelectedNode.Tag).ItemGuid; 
 
                     DataTable table = Entry.GetAllObjects(entry_guid);
+                    table.DefaultView.AllowNew = false;
                     entry_grid.DataSource = table;
                 }
             }

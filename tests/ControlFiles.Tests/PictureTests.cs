@@ -53,6 +53,63 @@ namespace ControlFiles.Tests
             Assert.True(File.Exists(path));
         }
 
+        /// <summary>The colour on screen in the middle of the picture panel, once the form is drawn, as "R G B" rounded to 0 or 255.</summary>
+        static string Shown(FormPicture form)
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Panel panel = Ui.Field<Panel>(form, "panel_Pict");
+            Point middle = panel.PointToScreen(new Point(panel.ClientSize.Width / 2, panel.ClientSize.Height / 2));
+            using (Bitmap screen = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(screen))
+                    g.CopyFromScreen(middle, Point.Empty, new Size(1, 1));
+                Color c = screen.GetPixel(0, 0);
+                return (c.R / 128 * 255) + " " + (c.G / 128 * 255) + " " + (c.B / 128 * 255);
+            }
+        }
+
+        [Fact]
+        public void ActualSizeShowsAJpegAtItsOwnSizeInTheViewerAndThePreview()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
+            using (Bitmap b = new Bitmap(800, 600))
+            {
+                // red with a blue middle: a fitted picture shows blue in the middle of the panel,
+                // one at actual size and scrolled to its top left corner shows red there
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    g.Clear(Color.Red);
+                    g.FillRectangle(Brushes.Blue, 340, 240, 120, 120);
+                }
+                b.Save(path, ImageFormat.Jpeg);
+            }
+            Ui.Run(delegate
+            {
+                // the viewer opens a picture smaller than the screen at actual size
+                FormPicture viewer = new FormPicture();
+                viewer.ShowAsSeparateWindow();
+                Assert.True(viewer.LoadPicture(path, true));
+                viewer.Show();
+                Assert.Equal("255 0 0", Shown(viewer));
+                Assert.Equal(new Size(800, 600), Ui.Field<PictureBox>(viewer, "pict_Preview").Size);
+                Assert.Equal("100%", Ui.Field<Label>(viewer, "label_Scale").Text);
+                viewer.Close();
+
+                // the preview fits it, and "Actual size" shows it
+                FormPicture preview = new FormPicture();
+                preview.Show();
+                Assert.True(preview.LoadPicture(path, true));
+                Assert.Equal("0 0 255", Shown(preview));
+                Assert.Equal("100%", Scale(preview, "btn_ActualSize"));
+                Assert.Equal("255 0 0", Shown(preview));
+                preview.Close();
+            });
+        }
+
         [Fact]
         public void SupposedTypeFollowsTheExtension()
         {

@@ -36,7 +36,10 @@ namespace DBLibrary.Tests
             return file;
         }
 
-        /// <summary>Fills FormBackup (now or tomorrow) and presses OK; answers the message after a backup.</summary>
+        /// <summary>
+        /// Fills FormBackup (now, into a file or a folder picked with Browse..., or tomorrow) and presses OK;
+        /// answers the message after a backup.
+        /// </summary>
         static FormBackup RunBackupForm(string file, bool tomorrow, out ArrayList messages)
         {
             FormBackup f = new FormBackup();
@@ -47,7 +50,18 @@ namespace DBLibrary.Tests
                     Ui.Field<RadioButton>(form, "rad_Tomorrow").Checked = true;
                 else
                 {
-                    Ui.Field<TextBox>(form, "txt_FileName").Text = file;
+                    if (Directory.Exists(file))
+                    {
+                        // a folder is picked with Browse..., which makes the file's name
+                        Ui.Answer("DialogForm", d =>
+                        {
+                            ((FolderBrowserDialog)Ui.Field<CommonDialog>(d, "owner")).SelectedPath = file;
+                            d.DialogResult = DialogResult.OK;
+                        });
+                        Ui.Field<Button>(form, "btn_Select").PerformClick();
+                    }
+                    else
+                        Ui.Field<TextBox>(form, "txt_FileName").Text = file;
                     seen = Ui.AnswerMessage(DialogResult.OK);
                 }
                 Ui.Field<Button>(form, "btn_OK").PerformClick();
@@ -81,20 +95,23 @@ namespace DBLibrary.Tests
         }
 
         [Fact]
-        public void J12_BackupToChosenFile()
+        public void J12_BackupIntoFolderPickedWithBrowse()
         {
             TestDb.Fresh();
             NewDiary("Spring");
-            string file = BackupFile();
+            string folder = Path.Combine(Environment.CurrentDirectory, "bk");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
             Ui.Run(() =>
             {
                 ArrayList messages;
-                FormBackup f = RunBackupForm(file, false, out messages);
+                FormBackup f = RunBackupForm(folder, false, out messages);
                 Assert.True(f.Result);
                 Assert.Single(messages);
                 Assert.Contains(LocalManager.GetString("BackupDone"), (string)messages[0]);
             });
-            Assert.True(new FileInfo(file).Length > 0);
+            Assert.True(new FileInfo(Path.Combine(folder, "FiDi.gbk")).Length > 0);
         }
 
         [Fact]

@@ -85,6 +85,16 @@ namespace FieldDiary.Tests
             return n;
         }
 
+        /// <summary>A click on the first diary's first entry, which shows its objects in the grid.</summary>
+        static void ClickFirstEntry(Form f)
+        {
+            Diaries(f).Nodes[0].Expand();
+            TreeNode n = Diaries(f).Nodes[0].Nodes[0];
+            TreeView t = n.TreeView;
+            Cursor.Position = t.PointToScreen(new Point(n.Bounds.X + 2, n.Bounds.Y + n.Bounds.Height / 2));
+            Ui.Call(t, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        }
+
         /// <summary>
         /// FormMain.Main as the start command runs it: the registration dialog gets "Later", then
         /// inMain answers the main window. The one-instance mutex is let go afterwards.
@@ -457,14 +467,28 @@ namespace FieldDiary.Tests
                     nest.AnimalScienceName = "Fulica atra";
                     Assert.True(nest.SaveNest());
                 });
-                Diaries(f).Nodes[0].Expand();
-                TreeNode n = Diaries(f).Nodes[0].Nodes[0];
-                TreeView t = n.TreeView;
-                Cursor.Position = t.PointToScreen(new Point(n.Bounds.X + 2, n.Bounds.Y + n.Bounds.Height / 2));
-                Ui.Call(t, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                ClickFirstEntry(f);
                 DataRow row = Assert.Single(((DataTable)F<DataGrid>(f, "grid_Entry").DataSource).Rows.Cast<DataRow>());
                 Assert.Equal("Nest", row["OBJECT_TYPE"]);
                 Assert.Equal("Lake", F<LinkLabel>(f, "link_Entry").Text);
+                f.Close();
+            });
+        }
+
+        [Fact]
+        public void EmptyObjectGridTakesTheFocusAndItsMenuStillOffersAdd()
+        {
+            Ui.Run(() =>
+            {
+                Form f = Open(() => SaveEntry(SaveDiary()));
+                DataGrid grid = F<DataGrid>(f, "grid_Entry");
+                Assert.True(grid.Focus());
+                ClickFirstEntry(f);
+                Assert.True(Diaries(f).Focus());
+                Assert.True(grid.Focus());
+                Ui.Call(F<ContextMenu>(f, "ctx_EntryTable"), "OnPopup", EventArgs.Empty);
+                Assert.True(F<MenuItem>(f, "ctx_AddObject2").Enabled);
+                Assert.False(F<MenuItem>(f, "ctx_ObjectEdit").Enabled);
                 f.Close();
             });
         }
