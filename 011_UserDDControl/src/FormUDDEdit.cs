@@ -606,6 +606,7 @@ namespace UserDDControl
 			this.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("$this.RightToLeft")));
 			this.StartPosition = ((System.Windows.Forms.FormStartPosition)(resources.GetObject("$this.StartPosition")));
 			this.Text = resources.GetString("$this.Text");
+			this.Load += new System.EventHandler(this.FormUDDEdit_Load);
 			this.group_Types.ResumeLayout(false);
 			this.ResumeLayout(false);
 
@@ -629,6 +630,12 @@ namespace UserDDControl
 			// Every embedded form must implement ITypeForm, or this cast throws.
 			embedded_form=(ITypeForm)form;
 			is_new=true;
+		}
+
+		private void FormUDDEdit_Load(object sender, System.EventArgs e)
+		{
+			// Mono's ShowDialog disables the forms open then, the embedded one too.
+			((Form)embedded_form).Enabled=true;
 		}
 
 		private void btn_OK_Click(object sender, System.EventArgs e)

@@ -271,6 +271,34 @@ namespace UserDDControl.Tests
         }
 
         [Fact]
+        public void J66_J67_FirstPaneTakesInput()
+        {
+            Define(1, "Eggs", new IntType());
+            bool[] usable = new bool[2];
+            Ui.Run(() =>
+            {
+                FormUDDList list = List();
+                Ui.Answer("FormUDDEdit", e =>
+                {
+                    TextBox box = Ui.Field<TextBox>((Form)Ui.Field<ITypeForm>(e, "embedded_form"), "txt_Default");
+                    usable[0] = box.Enabled;
+                    Ui.Field<TextBox>(e, "txt_FieldName").Text = "Colour";
+                    box.Text = "grey";
+                    Click(e, "btn_OK");
+                });
+                Click(list, "btn_New");
+                Ui.Answer("FormUDDEdit", e =>
+                {
+                    usable[1] = Ui.Field<NumericUpDown>((Form)Ui.Field<ITypeForm>(e, "embedded_form"), "num_Default").Enabled;
+                    Click(e, "btn_Cancel");
+                });
+                Click(list, "btn_Edit");
+            });
+            Assert.Equal(new[] { true, true }, usable);
+            Assert.Equal("grey", ((StringType)TypeObject(dal.GetMetaByClass(Cls).Rows[1])).DefaultValue);
+        }
+
+        [Fact]
         public void J72_FileIsCopiedSavedAsAndRemoved()
         {
             Guid field = Define(1, "Photo", new FileType());
