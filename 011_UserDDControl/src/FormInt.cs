@@ -51,7 +51,9 @@ namespace UserDDControl
 
 		public bool CheckFormValidity()
 		{
-			type_object.DefaultValue = (int)num_Default.Value;
+			int val;
+			// Under Mono the typed text may not be in Value yet.
+			type_object.DefaultValue = int.TryParse(num_Default.Text, out val) ? val : (int)num_Default.Value;
 			return true;
 		}
 	}

@@ -299,6 +299,29 @@ namespace UserDDControl.Tests
         }
 
         [Fact]
+        public void J66_J67_TypedWholeNumberDefaultIsKept()
+        {
+            int[] kept = new int[2];
+            Ui.Run(() =>
+            {
+                FormUDDList list = List();
+                foreach (string typed in new[] { "5", "7" })
+                {
+                    Ui.Answer("FormUDDEdit", e =>
+                    {
+                        Ui.Field<TextBox>(e, "txt_FieldName").Text = "Eggs";
+                        Ui.Field<RadioButton>(e, "rad_IntType").Checked = true;
+                        Ui.Field<NumericUpDown>((Form)Ui.Field<ITypeForm>(e, "embedded_form"), "num_Default").Text = typed;
+                        Click(e, "btn_OK");
+                    });
+                    Click(list, typed == "5" ? "btn_New" : "btn_Edit");
+                    kept[typed == "5" ? 0 : 1] = ((IntType)TypeObject(dal.GetMetaByClass(Cls).Rows[0])).DefaultValue;
+                }
+            });
+            Assert.Equal(new[] { 5, 7 }, kept);
+        }
+
+        [Fact]
         public void J72_FileIsCopiedSavedAsAndRemoved()
         {
             Guid field = Define(1, "Photo", new FileType());
