@@ -141,6 +141,9 @@ namespace UserDDControl
             // The bindings select the combo items equal to the stored Hours and Minutes strings,
             // so those values must be in the same formats as the items above.
             cmb_Mins.DataBindings.Add("SelectedItem", dt_value, "Minutes");
+            // Under Mono combos built before the form is shown never get its BindingContext,
+            // so the bindings would not fill them; they get their own.
+            cmb_Hours.BindingContext = cmb_Mins.BindingContext = new BindingContext();
             // Якоря устанавливаются в конце как составные элементы окна
             cmb_Hours.SelectedIndexChanged += new EventHandler(cmb_Hours_SelectedIndexChanged);
             // These handlers write the selection back to dt_value directly, alongside the

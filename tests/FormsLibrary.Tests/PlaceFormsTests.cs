@@ -133,6 +133,44 @@ namespace FormsLibrary.Tests
         }
 
         [Fact]
+        public void J71_StoredTimeOfALocationIsShownAgainAndKept()
+        {
+            ConstantElementsController cec = Tree();
+            Location l = Lake();
+            UserDDControl.DateTimeType when = new UserDDControl.DateTimeType();
+            when.TypeOfData = UserDDControl.ValueType.DateAndTime;
+            UserDDControl.AbstractField field = new UserDDControl.AbstractField();
+            field.FieldGuid = Guid.NewGuid();
+            field.OwnerClass = "Location";
+            field.FieldName = "Seen";
+            field.TypeName = UserDDControl.TypeNamesTable.GetName("DateTimeType");
+            field.TypeObject = when;
+            Assert.True(field.Save());
+            string stored = new DateTime(2023, 5, 20, 6, 5, 0).ToString();
+            DBLibrary.DAL.UDDDal dal = new DBLibrary.DAL.UDDDal();
+            dal.SaveUDDData(l.Guid, field.FieldGuid, stored, null);
+            string shown = null;
+            Ui.Run(() =>
+            {
+                cec.FillConstantTree(l.Guid);
+                Ui.Answer("FormLocation", f =>
+                {
+                    // The "Additional" tab: the fields panel, then its Save
+                    F<TabControl>(f, "tabControl_Place").SelectedIndex = 3;
+                    UserDDControl.UDDControl udd = F<UserDDControl.UDDControl>(f, "ctrl_UDD");
+                    object d = F<Hashtable>(F<UserDDControl.UDDView>(udd, "view"), "udd_hash")[field.FieldGuid];
+                    shown = F<ComboBox>(d, "cmb_Hours").SelectedIndex + ":" + F<ComboBox>(d, "cmb_Mins").SelectedIndex;
+                    Ui.AnswerMessage(DialogResult.OK);
+                    Click(udd, "btn_Save");
+                    Click(f, "btn_Close");
+                });
+                cec.EditLocation();
+            });
+            Assert.Equal("6:5", shown);
+            Assert.Equal(stored, dal.GetFullData("Location", l.Guid).Rows[0]["field_value"]);
+        }
+
+        [Fact]
         public void J37_LocationIsRenamed()
         {
             ConstantElementsController cec = Tree();
