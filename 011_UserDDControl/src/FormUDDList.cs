@@ -719,6 +719,8 @@ namespace UserDDControl
 					SaveField(f);
 				}
 			}
+			// Undisposed, a dialog owning message boxes is finalized after its fonts and throws at exit.
+			frm.Dispose();
 		}
 
 		private void btn_Edit_Click(object sender, System.EventArgs e)
@@ -787,6 +789,7 @@ namespace UserDDControl
 				}
 
 			}
+			frm.Dispose();
 		}
 
 		private void btn_Remove_Click(object sender, System.EventArgs e)

@@ -278,6 +278,8 @@ namespace UserDDControl
 			FormUDDList form=new FormUDDList();
 			form.Init(owner_guid,class_name,udd_title);
 			DialogResult res=form.ShowDialog();
+			// Undisposed, a dialog owning message boxes is finalized after its fonts and throws at exit.
+			form.Dispose();
 			if (res==DialogResult.OK)
 				LoadData();
 		}

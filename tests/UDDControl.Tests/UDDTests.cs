@@ -322,6 +322,38 @@ namespace UserDDControl.Tests
         }
 
         [Fact]
+        public void J7_FieldDialogsAreDisposedWhenClosed()
+        {
+            Form list = null, edit = null;
+            Ui.Run(() =>
+            {
+                UDDControl c = Host();
+                Ui.Answer("FormUDDList", l =>
+                {
+                    list = l;
+                    Ui.Answer("FormUDDEdit", e =>
+                    {
+                        edit = e;
+                        Ui.Field<TextBox>(e, "txt_FieldName").Text = "Weight";
+                        Ui.Field<RadioButton>(e, "rad_FloatType").Checked = true;
+                        TextBox box = Ui.Field<TextBox>((Form)Ui.Field<ITypeForm>(e, "embedded_form"), "txt_Default");
+                        // Not a number: the warning's owner is the dialog
+                        box.Text = "x";
+                        Ui.AnswerMessage(DialogResult.OK);
+                        Click(e, "btn_OK");
+                        box.Text = "2";
+                        Click(e, "btn_OK");
+                    });
+                    Click(l, "btn_New");
+                    Click(l, "btn_Close");
+                });
+                Click(c, "btn_Edit");
+            });
+            // Finalized instead at exit, they lay themselves out with fonts already gone
+            Assert.True(edit.IsDisposed && list.IsDisposed);
+        }
+
+        [Fact]
         public void J72_FileIsCopiedSavedAsAndRemoved()
         {
             Guid field = Define(1, "Photo", new FileType());
