@@ -35,7 +35,9 @@ namespace UserDDControl
         }
         public void UserValue(out string val, out byte[] val_advanced)
         {
-            val = ((int)num.Value).ToString();
+            int typed;
+            // Under Mono the typed text may not be in Value yet.
+            val = (int.TryParse(num.Text, out typed) ? typed : (int)num.Value).ToString();
             val_advanced = null;
         }
         public void InnerData(Guid owner_guid, Guid field_guid)

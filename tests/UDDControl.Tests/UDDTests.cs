@@ -95,7 +95,16 @@ namespace UserDDControl.Tests
             {
                 FileDialog d = Ui.Field<FileDialog>(f, "owner");
                 Ui.Field<ComboBox>(d, "fileNameComboBox").Text = path;
-                Click(d, "openSaveButton");
+                // The dialog opens in the last folder used, where Mono may be making picture
+                // thumbnails on a thread of its own; closing it meanwhile deadlocks, so the click waits.
+                Timer later = new Timer();
+                later.Interval = 500;
+                later.Tick += delegate
+                {
+                    later.Stop();
+                    Click(d, "openSaveButton");
+                };
+                later.Start();
             });
         }
 
@@ -241,7 +250,7 @@ namespace UserDDControl.Tests
             list.Items.Add("b");
             Guid[] g = { Define(1, "S", new StringType()), Define(2, "B", new BoolType()), Define(3, "C", new CharType()),
                 Define(4, "D", when), Define(5, "F", new FloatType()), Define(6, "I", new IntType()), Define(7, "L", list) };
-            string[] expected = { "abc", "True", "z", new DateTime(2020, 5, 17, 13, 45, 0).ToString(), 2.5f.ToString(), "42", "b" };
+            string[] expected = { "abc", "True", "z", new DateTime(2020, 5, 17, 13, 45, 0).ToString(), 2.5f.ToString(), "4", "b" };
             Ui.Run(() =>
             {
                 UDDControl c = Host();
@@ -253,7 +262,7 @@ namespace UserDDControl.Tests
                 Ui.Field<ComboBox>(h[g[3]], "cmb_Hours").SelectedIndex = 13;
                 Ui.Field<ComboBox>(h[g[3]], "cmb_Mins").SelectedIndex = 45;
                 Ui.Field<TextBox>(h[g[4]], "txt").Text = 2.5f.ToString();
-                Ui.Field<NumericUpDown>(h[g[5]], "num").Value = 42;
+                Ui.Field<NumericUpDown>(h[g[5]], "num").Text = "4"; // typed: one key
                 Ui.Field<ComboBox>(h[g[6]], "cmb").SelectedIndex = 1;
                 ArrayList saved = Ui.AnswerMessage(DialogResult.OK);
                 Click(c, "btn_Save");
