@@ -51,7 +51,7 @@ namespace ControlFiles.Tests
             {
                 Control_Files files = Files.Show(Guid.NewGuid());
                 // OK without Save: closing asks, and Yes stores the file
-                Files.AnswerFileDialog(Path.Combine(dir, "photo.png"));
+                Ui.AnswerFileDialog(Path.Combine(dir, "photo.png"));
                 Ui.Answer("FormFileInfo", delegate(Form f)
                 {
                     Ui.Answer("MessageBoxForm", delegate(Form question)
@@ -92,7 +92,7 @@ namespace ControlFiles.Tests
                 Files.Select(files, 0);
                 Ui.Answer("FormFileInfo", delegate(Form f)
                 {
-                    Files.AnswerFileDialog(other);
+                    Ui.AnswerFileDialog(other);
                     Ui.Field<Button>(f, "btn_Select").PerformClick();
                     ((FormFileInfo)f).txt_DisplayName.Text = "renamed";
                     Ui.AnswerMessage(DialogResult.OK);
@@ -223,7 +223,7 @@ namespace ControlFiles.Tests
                 Files.Attach(files, Path.Combine(dir, "notes.txt"), false);
                 File.Delete(Path.Combine(dir, "notes.txt"));
                 Files.Select(files, 0);
-                Files.AnswerFileDialog(target);
+                Ui.AnswerFileDialog(target);
                 told = Ui.AnswerMessage(DialogResult.OK);
                 Files.Press(files, "btn_SaveAs");
             });

@@ -46,30 +46,10 @@ namespace ControlFiles.Tests
             List(files).Items[index].Selected = true;
         }
 
-        /// <summary>Answers the next open or save dialog with the path.</summary>
-        public static void AnswerFileDialog(string path)
-        {
-            Ui.Answer("DialogForm", delegate(Form f)
-            {
-                CommonDialog dialog = Ui.Field<CommonDialog>(f, "owner");
-                Ui.Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                // Mono's dialog makes picture thumbnails on a thread of its own, and closing it
-                // meanwhile deadlocks: the button is clicked a little later.
-                Timer later = new Timer();
-                later.Interval = 500;
-                later.Tick += delegate
-                {
-                    later.Stop();
-                    Ui.Field<Button>(dialog, "openSaveButton").PerformClick();
-                };
-                later.Start();
-            });
-        }
-
         /// <summary>Attaches the file through the toolbar and the details dialog.</summary>
         public static void Attach(Control_Files files, string path, bool onlyPath)
         {
-            AnswerFileDialog(path);
+            Ui.AnswerFileDialog(path);
             Ui.Answer("FormFileInfo", delegate(Form f)
             {
                 if (onlyPath)

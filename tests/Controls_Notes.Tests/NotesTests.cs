@@ -38,17 +38,6 @@ namespace Controls_Notes.Tests
                 new ToolBarButtonClickEventArgs(Ui.Field<ToolBarButton>(notes, button)));
         }
 
-        // Types the path into the open/save dialog and presses its Open/Save button.
-        static void AnswerFile(ControlNotes_v2 notes, string dialog, string path)
-        {
-            Ui.Answer("DialogForm", f =>
-            {
-                FileDialog d = Ui.Field<FileDialog>(notes, dialog);
-                Ui.Field<ComboBox>(d, "fileNameComboBox").Text = path;
-                Ui.Field<Button>(d, "openSaveButton").PerformClick();
-            });
-        }
-
         static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "notes-" + Guid.NewGuid().ToString("N"));
@@ -102,7 +91,7 @@ namespace Controls_Notes.Tests
             {
                 ControlNotes_v2 notes = Show();
                 RichTextBox box = Box(notes);
-                AnswerFile(notes, "dlg_Open", rtf);
+                Ui.AnswerFileDialog(rtf);
                 Click(notes, "btn_OpenFile");
                 Assert.StartsWith("Heron видел", box.Text);
                 box.Select(0, 1);
@@ -110,7 +99,7 @@ namespace Controls_Notes.Tests
                 Assert.True(notes.TextWasChanged);
 
                 notes.TextWasChanged = false;
-                AnswerFile(notes, "dlg_Open", txt);
+                Ui.AnswerFileDialog(txt);
                 Click(notes, "btn_OpenFile");
                 Assert.Equal("Grey heron\nby the lake", box.Text);
                 Assert.True(notes.TextWasChanged);
@@ -131,12 +120,12 @@ namespace Controls_Notes.Tests
                 box.Select(0, 4);
                 box.SelectionFont = new Font(box.Font, FontStyle.Bold);
 
-                AnswerFile(notes, "dlg_Save", rtf);
+                Ui.AnswerFileDialog(rtf);
                 ArrayList saved = Ui.AnswerMessage(DialogResult.OK);
                 Click(notes, "btn_SaveIntoFile");
                 Assert.Contains(LocalManager.GetString("FileSaved"), (string)saved[0]);
 
-                AnswerFile(notes, "dlg_Save", txt);
+                Ui.AnswerFileDialog(txt);
                 Ui.AnswerMessage(DialogResult.OK);
                 Click(notes, "btn_SaveIntoFile");
                 notes.FindForm().Close();

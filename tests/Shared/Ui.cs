@@ -108,6 +108,26 @@ namespace FieldDiary.Tests
             });
         }
 
+        /// <summary>Answers the next open or save dialog with the path.</summary>
+        public static void AnswerFileDialog(string path)
+        {
+            Answer("DialogForm", delegate(Form f)
+            {
+                CommonDialog dialog = Field<CommonDialog>(f, "owner");
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                // Mono's dialog makes picture thumbnails on a thread of its own, and closing it
+                // meanwhile deadlocks: the button is clicked a little later.
+                System.Windows.Forms.Timer later = new System.Windows.Forms.Timer();
+                later.Interval = 500;
+                later.Tick += delegate
+                {
+                    later.Stop();
+                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                };
+                later.Start();
+            });
+        }
+
         static string MessageText(Form f)
         {
             FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);

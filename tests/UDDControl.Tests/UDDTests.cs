@@ -88,26 +88,6 @@ namespace UserDDControl.Tests
             Ui.Field<Button>(owner, button).PerformClick();
         }
 
-        /// <summary>Answers the next file dialog with the given path.</summary>
-        static void AnswerFile(string path)
-        {
-            Ui.Answer("DialogForm", f =>
-            {
-                FileDialog d = Ui.Field<FileDialog>(f, "owner");
-                Ui.Field<ComboBox>(d, "fileNameComboBox").Text = path;
-                // The dialog opens in the last folder used, where Mono may be making picture
-                // thumbnails on a thread of its own; closing it meanwhile deadlocks, so the click waits.
-                Timer later = new Timer();
-                later.Interval = 500;
-                later.Tick += delegate
-                {
-                    later.Stop();
-                    Click(d, "openSaveButton");
-                };
-                later.Start();
-            });
-        }
-
         [Fact]
         public void J65_EditButtonOpensTheFieldListOfTheClass()
         {
@@ -375,7 +355,7 @@ namespace UserDDControl.Tests
             Ui.Run(() =>
             {
                 object control = FieldControls(Host())[field];
-                AnswerFile(src);
+                Ui.AnswerFileDialog(src);
                 Ui.AnswerMessage(DialogResult.OK);
                 Click(control, "btn_Browse");
                 copy = Ui.Field<Guid>(control, "file_guid");
@@ -384,7 +364,7 @@ namespace UserDDControl.Tests
                 Assert.Equal("udd-photo.txt", dal.GetFullData(Cls, Owner).Rows[0]["field_value"]);
                 Assert.Equal(1, files.GetFile(copy).Rows.Count);
 
-                AnswerFile(target);
+                Ui.AnswerFileDialog(target);
                 Ui.AnswerMessage(DialogResult.OK);
                 Click(control, "btn_SaveAs");
                 Assert.Equal("feathers", File.ReadAllText(target));
@@ -415,7 +395,7 @@ namespace UserDDControl.Tests
             Ui.Run(() =>
             {
                 object control = FieldControls(Host())[field];
-                AnswerFile(src);
+                Ui.AnswerFileDialog(src);
                 Ui.AnswerMessage(DialogResult.OK);
                 Click(control, "btn_Browse");
                 Assert.Equal(src, dal.GetFullData(Cls, Owner).Rows[0]["field_value"]);
