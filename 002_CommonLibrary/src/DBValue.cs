@@ -216,14 +216,14 @@ namespace CommonLibrary
             try
             {
                 if (obj == DBNull.Value)
-                    data = DateTime.Parse("00:00:00 00:00");
+                    data = DateTime.MinValue;
                 else
                     data = (DateTime)obj;
                 return true;
             }
             catch (Exception)
             {
-                data = DateTime.Parse("00:00:00 00:00");
+                data = DateTime.MinValue;
                 return false;
             }
         }
