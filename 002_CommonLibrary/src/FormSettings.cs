@@ -1026,25 +1026,32 @@ namespace CommonLibrary
 
 		private void rad_Schedule_CheckedChanged(object sender, System.EventArgs e)
 		{
-			if(rad_Schedule.Checked) Settings.Doc.UserBackupMode=BackupMode.Schedule;
+			if(rad_Schedule.Checked) {Settings.Doc.UserBackupMode=BackupMode.Schedule; UpdateNextDate();}
+		}
+
+		private void UpdateNextDate()
+		{
+			if(rad_Days.Checked) num_Days_ValueChanged(this, EventArgs.Empty);
+			else if(rad_Weeks.Checked) num_Weeks_ValueChanged(this, EventArgs.Empty);
+			else if(rad_Months.Checked) num_Months_ValueChanged(this, EventArgs.Empty);
 		}
 
 		private void rad_Days_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if(rad_Days.Checked)
-			{num_Days.Enabled = true;num_Weeks.Enabled=false;num_Months.Enabled=false;}
+			{num_Days.Enabled = true;num_Weeks.Enabled=false;num_Months.Enabled=false;UpdateNextDate();}
 		}
 
 		private void rad_Weeks_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if(rad_Weeks.Checked)
-			{num_Days.Enabled = false;num_Weeks.Enabled=true;num_Months.Enabled=false;}
+			{num_Days.Enabled = false;num_Weeks.Enabled=true;num_Months.Enabled=false;UpdateNextDate();}
 		}
 
 		private void rad_Months_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if(rad_Months.Checked)
-			{num_Days.Enabled = false;num_Weeks.Enabled=false;num_Months.Enabled=true;}
+			{num_Days.Enabled = false;num_Weeks.Enabled=false;num_Months.Enabled=true;UpdateNextDate();}
 		}
 
 		private void num_Days_Click(object sender, System.EventArgs e)
