@@ -26,7 +26,9 @@ namespace ControlFiles
 			public IntPtr hIcon;
 			public IntPtr iIcon;
 			public uint dwAttributes;
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
 			public string szDisplayName;
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
 			public string szTypeName;
 		};
 
@@ -1318,6 +1320,7 @@ namespace ControlFiles
 			{
 				MemoryStream memstrm = new MemoryStream();
 				memstrm.Write(ByteArray, 0, ByteArray.Length);
+				memstrm.Position = 0;
 				Bitmap picture = (Bitmap)Image.FromStream(memstrm);
 				if(picture!=null && picture.Width>0 && picture.Height>0)
 					result = true;

@@ -28,13 +28,13 @@ int GdipCreateBitmapFromFile(const unsigned short *filename, gpointer *bitmap);
 int GdipCreateHICONFromBitmap(gpointer bitmap, gpointer *hicon);
 int GdipDisposeImage(gpointer image);
 
-/* SHFILEINFO так, как Mono передаёт FormFileInfo.SHFILEINFO (строки - указатели char*) */
+/* SHFILEINFO (ANSI): строки - массивы в самой структуре */
 typedef struct {
 	gpointer hIcon;
 	gpointer iIcon;
 	unsigned int dwAttributes;
-	char *szDisplayName;
-	char *szTypeName;
+	char szDisplayName[260];
+	char szTypeName[80];
 } SHFILEINFO;
 
 #define SHGFI_SMALLICON 0x1
@@ -84,8 +84,7 @@ gpointer SHGetFileInfo(const char *pszPath, unsigned int dwFileAttributes, SHFIL
 	}
 	if (uFlags & SHGFI_TYPENAME) {
 		char *description = g_content_type_get_description(type);
-		free(psfi->szTypeName); /* новую строку Mono освобождает, прочитав */
-		psfi->szTypeName = strdup(description);
+		snprintf(psfi->szTypeName, sizeof psfi->szTypeName, "%s", description);
 		g_free(description);
 	}
 	g_object_unref(info);
