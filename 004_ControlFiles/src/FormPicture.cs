@@ -508,7 +508,7 @@ namespace ControlFiles {
 				// Off-grid zoom (after a fit) snaps to the first step not below it, e.g. fit zoom
 				// 0.4 gives i = 5, so zoom becomes 0.5.
 				int i = 0;
-				for(;zoom > zoom_array[i];i++) {}
+				for(;i < zoom_array.Length - 1 && zoom > zoom_array[i];i++) {}
 				zoom_index = i;
 				zoom = zoom_array[zoom_index];
 			}
@@ -536,7 +536,7 @@ namespace ControlFiles {
 				// zoom 0.4 gives i = 5, then index 4, so zoom becomes 0.3333; i = 0 stays at the
 				// smallest step.
 				int i = 0;
-				for(;zoom > zoom_array[i];i++) {}
+				for(;i < zoom_array.Length && zoom > zoom_array[i];i++) {}
 				zoom_index = (i > 0 ? i - 1 : 0);
 				zoom = zoom_array[zoom_index];
 			}
@@ -627,7 +627,8 @@ namespace ControlFiles {
 		}
 
 		private void FormPicture_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-			bmp.Dispose();
+			if(bmp != null)
+				bmp.Dispose();
 			bmp = null;
 			if(from_db && File.Exists(tmp_file))
 				File.Delete(tmp_file);

@@ -33,6 +33,9 @@ namespace ControlFiles.Tests
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
             using (Bitmap b = new Bitmap(1600, 1200))
                 b.Save(path, ImageFormat.Png);
+            string icon = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap b = new Bitmap(16, 16))
+                b.Save(icon, ImageFormat.Png);
             Ui.Run(delegate
             {
                 FormPicture form = new FormPicture();
@@ -47,6 +50,16 @@ namespace ControlFiles.Tests
                 Assert.False(Ui.Field<ToolBarButton>(form, "btn_FitImage").Pushed);
                 Assert.Equal("100%", Scale(form, "btn_ActualSize"));
                 Assert.Equal(fit, Percent(Scale(form, "btn_FitImage")));
+                form.Close();
+
+                // a small picture is fitted above the largest step, and zooms to that step
+                form = new FormPicture();
+                form.Show();
+                Assert.True(form.LoadPicture(icon, true));
+                Assert.True(Percent(Ui.Field<Label>(form, "label_Scale").Text) > 600);
+                Assert.Equal("600%", Scale(form, "btn_ZoomIn"));
+                Scale(form, "btn_FitImage");
+                Assert.Equal("600%", Scale(form, "btn_ZoomOut"));
                 form.Close();
             });
             // a picture opened from its own path is not deleted
