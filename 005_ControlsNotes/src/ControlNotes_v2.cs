@@ -715,7 +715,7 @@ namespace Controls_Notes
 			// Move the caret past the selection so the paste goes after it instead of replacing
 			// it. For example, start 3 and length 4 give caret 7.
 			if(this.txt_RTF.SelectionLength>0)
-				this.txt_RTF.SelectionStart=this.txt_RTF.SelectionStart+this.txt_RTF.SelectionLength;
+				this.txt_RTF.Select(this.txt_RTF.SelectionStart+this.txt_RTF.SelectionLength, 0);
 			
 			this.txt_RTF.Paste();
 			this.text_was_changed=true;

@@ -75,6 +75,9 @@ namespace Controls_Notes.Tests
                 box.Select(0, 4);
                 Ui.Field<MenuItem>(notes, "menu_Paste").PerformClick();
                 Assert.Equal(" twoone", box.Text);
+                box.Select(0, 2);
+                Ui.Field<MenuItem>(notes, "menu_Paste").PerformClick();
+                Assert.Equal(" tonewoone", box.Text);
                 Assert.True(notes.TextWasChanged);
                 notes.FindForm().Close();
             });
