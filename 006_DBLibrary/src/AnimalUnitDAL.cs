@@ -46,22 +46,20 @@ namespace DBLibrary
             parameter = new FbParameter("@size_units", FbDbType.VarChar, 2); parameter.Value = size_units; command.Parameters.Add(parameter);
             parameter = new FbParameter("@animal_weight", FbDbType.Float); parameter.Value = animal_weight; command.Parameters.Add(parameter);
             parameter = new FbParameter("@weight_units", FbDbType.VarChar, 2); parameter.Value = weight_units; command.Parameters.Add(parameter);
-            // Calling ToString() on these text fields throws for a null argument before any
-            // database work starts, and that throw is not caught by SaveAnimalUnit, so callers
-            // must pass an empty string instead of null.
-            parameter = new FbParameter("@behaviour", FbDbType.VarChar, 500); parameter.Value = behaviour.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@sounds", FbDbType.VarChar, 500); parameter.Value = sounds.ToString(); command.Parameters.Add(parameter);
+            // A null text field is sent as a database null.
+            parameter = new FbParameter("@behaviour", FbDbType.VarChar, 500); parameter.Value = (object)behaviour ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@sounds", FbDbType.VarChar, 500); parameter.Value = (object)sounds ?? DBNull.Value; command.Parameters.Add(parameter);
             // Sex is stored as a single character.
-            parameter = new FbParameter("@sex", FbDbType.VarChar, 1); parameter.Value = sex.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@age", FbDbType.VarChar, 50); parameter.Value = age.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@head", FbDbType.VarChar, 500); parameter.Value = head.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@beak", FbDbType.VarChar, 500); parameter.Value = beak.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@breast", FbDbType.VarChar, 500); parameter.Value = breast.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@back", FbDbType.VarChar, 500); parameter.Value = back.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@wings", FbDbType.VarChar, 500); parameter.Value = wings.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@tail", FbDbType.VarChar, 500); parameter.Value = tail.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@legs", FbDbType.VarChar, 500); parameter.Value = legs.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@features", FbDbType.VarChar, 500); parameter.Value = features.ToString(); command.Parameters.Add(parameter);
+            parameter = new FbParameter("@sex", FbDbType.VarChar, 1); parameter.Value = (object)sex ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@age", FbDbType.VarChar, 50); parameter.Value = (object)age ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@head", FbDbType.VarChar, 500); parameter.Value = (object)head ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@beak", FbDbType.VarChar, 500); parameter.Value = (object)beak ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@breast", FbDbType.VarChar, 500); parameter.Value = (object)breast ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@back", FbDbType.VarChar, 500); parameter.Value = (object)back ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@wings", FbDbType.VarChar, 500); parameter.Value = (object)wings ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@tail", FbDbType.VarChar, 500); parameter.Value = (object)tail ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@legs", FbDbType.VarChar, 500); parameter.Value = (object)legs ?? DBNull.Value; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@features", FbDbType.VarChar, 500); parameter.Value = (object)features ?? DBNull.Value; command.Parameters.Add(parameter);
             // Notes are raw bytes sent as a binary parameter; the provider receives the array
             // exactly as given.
             parameter = new FbParameter("@animal_unit_notes", FbDbType.Binary); parameter.Value = animal_unit_notes; command.Parameters.Add(parameter);
