@@ -43,9 +43,9 @@ namespace DBLibrary
         }
 
         /// <summary>
-        /// Adds a list item, or renames one when OldItem is given. Returns false only when the new
-        /// text already exists. A failed insert or update shows an error message but still returns
-        /// true.
+        /// Adds a list item, or renames one when OldItem is given. Returns false when the new
+        /// text already exists or the database call throws. A failed insert or update that throws
+        /// nothing shows an error message but still returns true.
         /// </summary>
         public bool SaveItem(string TableName, string NumberField, string ItemsField, string ItemText, int Number, string OldItem)
         {
@@ -105,6 +105,8 @@ namespace DBLibrary
             catch (Exception exc)
             {
                 _error.LogWrite(exc, DateTime.Now);
+                ShowMessage.SimpleError(LocalManager.GetString("UnknownError"));
+                ok = false;
             }
             return ok;
         }
