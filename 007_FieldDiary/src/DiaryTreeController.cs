@@ -321,9 +321,14 @@ namespace FieldDiary
                 newentry.LoadData( entry_guid, Guid.Empty );
                 newentry.ShowDialog();
                 // обновляем текст в дереве
-                diary_tree.SelectedNode.Text = newentry.EntryName;
+                foreach (TreeNode diary_node in diary_tree.Nodes)
+                    foreach (TreeNode entry_node in diary_node.Nodes)
+                        if (((Tag)entry_node.Tag).ItemGuid == entry_guid)
+                            entry_node.Text = newentry.EntryName;
                 // и обновляем грид
-                RefreshEntryTable();
+                if (diary_tree.SelectedNode != null &&
+                    ((Tag)diary_tree.SelectedNode.Tag).ItemGuid == entry_guid)
+                    RefreshEntryTable();
             }
         }
         #endregion

@@ -432,9 +432,21 @@ namespace FieldDiary.Tests
                 Menu(f, "menu_EditEntry");
                 Assert.Equal("Lake shore", n.Text);
                 Assert.Equal("Lake shore", F<LinkLabel>(f, "link_Entry").Text);
+
+                // from the link while the diary is selected: the entry is renamed, not the diary
+                ClickFirstEntry(f);
+                TreeNode diary = Select(Diaries(f).Nodes[0]);
+                Ui.Answer("FormEntry", e =>
+                {
+                    F<TextBox>(e, "txt_Name").Text = "Reeds";
+                    F<Button>(e, "btn_OK").PerformClick();
+                });
+                Ui.Call(f, "link_Entry_Click", null, EventArgs.Empty);
+                Assert.Equal("Summer", diary.Text);
+                Assert.Equal("Reeds", n.Text);
                 f.Close();
             });
-            Assert.Equal("Lake shore", Entry.GetEntry(saved.EntryGuid).EntryName);
+            Assert.Equal("Reeds", Entry.GetEntry(saved.EntryGuid).EntryName);
         }
 
         [Fact]
