@@ -225,6 +225,8 @@ namespace FieldDiaryData
 		public void GetCloneBiotope( Guid SourceBiotopeGuid )
 		{
 			Biotope CloneBiotope = GetByGuid( SourceBiotopeGuid );
+			if( CloneBiotope == null )
+				return;
 			this.BiotopeName = CloneBiotope.biotope_name;
 			this.biotope_type = CloneBiotope.biotope_type;
 			this.biotope_lux = CloneBiotope.biotope_lux;
