@@ -288,8 +288,9 @@ namespace FieldDiaryData.EntryElements
 					FileContent = null;
 					GC.Collect();
 				}
+				return FullPath;
 			}
-			return FullPath;
+			return null;
 		}
 
 
