@@ -97,9 +97,12 @@ namespace FormsLibrary
 			g.FillRectangle(new System.Drawing.SolidBrush(Color.White), bounds);
 			// Centers the image horizontally; with a 40-pixel cell and a 16-pixel image the left
 			// edge is bounds.X + 12.
-			int middle_row = bounds.X + (bounds.Width - il_Images.Images[image_number].Width) / 2;
-			g.DrawImage(il_Images.Images[image_number], new Rectangle(new Point(middle_row, bounds.Y), 
-				new Size(il_Images.Images[image_number].Width, il_Images.Images[image_number].Height)));
+			using (Image img = il_Images.Images[image_number])
+			{
+				int middle_row = bounds.X + (bounds.Width - img.Width) / 2;
+				g.DrawImage(img, new Rectangle(new Point(middle_row, bounds.Y), 
+					new Size(img.Width, img.Height)));
+			}
 		}
 
 		/// <summary>
