@@ -42,15 +42,15 @@ namespace FormsLibrary
 					if(property_value is string)
 						value = (string)value;
 					else if(property_value is int)
-						value = int.Parse((string)value);
+						value = int.Parse(value.ToString());
 					else if(property_value is float)
-						value = (float.Parse((string)value));
+						value = (float.Parse(value.ToString()));
 					else if(property_value is bool)
 						value = bool.Parse(value.ToString());
 					else if(property_value is short)
-						value = short.Parse((string)value);
+						value = short.Parse(value.ToString());
 					else if(property_value is long)
-						value = long.Parse((string)value);
+						value = long.Parse(value.ToString());
 					((Control)sender).DataBindings[0].DataSource.GetType().InvokeMember(((Control)sender).DataBindings[0].BindingMemberInfo.BindingMember,BindingFlags.SetProperty,null,((Control)sender).DataBindings[0].DataSource,new object[]{value});
 				}
 				catch(Exception)
