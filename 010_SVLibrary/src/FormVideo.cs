@@ -844,7 +844,13 @@ namespace SVLibrary
 		{
 			if( videoWin == null ) return;
 
-			Rectangle rc = ClientRectangle;
+			if( !window_is_separate )
+			{
+				InitVideoWindow( 1, 1 );
+				return;
+			}
+
+			Rectangle rc = panel.ClientRectangle;
 			int hr = videoWin.SetWindowPosition( 0, 0, rc.Right, rc.Bottom );
 		}
 
@@ -1274,7 +1280,7 @@ namespace SVLibrary
 			timer_Video.Stop();
 
 			// calculate new position
-			if(time_duration_ns > 0)
+			if(time_duration_ns > 0 && mediaSeek != null)
 			{
 				// Reverses the slider mapping. Dividing first keeps the product in range but drops
 				// the remainder. Example: duration 1,200,000,000 and Value 250 give 300,000,000.
