@@ -95,11 +95,12 @@ namespace UserDDControl
             control.AddControl(dt);
 
             // Нет биндинга потому как объект dt является установщиком и не хранит ничего внутри
-            dt.Value = dt_value.Default;
             // The picker cannot sensibly show MinValue, so a missing date is shown as now;
             // UserValue will then return that date.
             if (dt_value.Default.Date == DateTime.MinValue)
                 dt.Value = DateTime.Now;
+            else
+                dt.Value = dt_value.Default;
             // Смена точки вставки объектов
             entry_Point_Y += dt.Height;
             // Leaves an 8 pixel gap between the picker and the time row that AddTime places at
