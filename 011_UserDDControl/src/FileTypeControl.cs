@@ -160,6 +160,8 @@ namespace UserDDControl
                 file_name = short_path;
             else
             { 
+                Guid old_guid = file_guid;
+                string old_path = null;
                 // Удаляем файл с сервера если он есть, т.е вызывали операцию "Выбрать" многократно
                 if (file_name != null && file_name != "" && file_guid != Guid.Empty)
                 {
@@ -172,7 +174,7 @@ namespace UserDDControl
                         DialogResult dr = ShowMessage.Warning(info, MessageBoxButtons.YesNoCancel, MessageBoxDefaultButton.Button2);
                         if (dr == DialogResult.No || dr == DialogResult.Cancel)
                             return;
-                        System.IO.File.Delete(path);
+                        old_path = path;
                     }
                 }
                 // Создаем код полю
@@ -185,13 +187,15 @@ namespace UserDDControl
                 try
                 {
                     System.IO.File.Copy(short_path, new_path, true);
+                    if (old_path != null)
+                        System.IO.File.Delete(old_path);
                 }
                 catch (Exception ex)
                 {
                     err.LogWrite(ex, DateTime.Now);
                     ShowMessage.Error(LocalManager.GetString("UnknownError"));
-                    // If the copy fails, file_guid already holds the new GUID while file_name
-                    // still names the previous file.
+                    // If the copy fails, the previous GUID and file are kept.
+                    file_guid = old_guid;
                     return;
                 }
                 // Копируем короткое его имя
@@ -263,7 +267,7 @@ namespace UserDDControl
                         res = false;
                 }
                 else
-                    res = false;
+                    res = parameter.SaveOnlyPath && dal.DeleteFileFromUdd(_owner_guid, _field_guid);
                 if (!res)
                 {
                     info = LocalManager.GetString("FileNotExistsOrEmpty");
@@ -366,6 +370,11 @@ namespace UserDDControl
             dlg.OverwritePrompt = true;
             dlg.FileName = System.IO.Path.GetFileName(file_name);
             // Проверка файла
+            if (file_name == null || file_name == "")
+            {
+                ShowMessage.Warning(LocalManager.GetString("WrongFile"));
+                return;
+            }
             string sourcepath = file_name;
             if (!parameter.SaveOnlyPath) // Если сохраняем полностью файл
             {
@@ -424,8 +433,8 @@ namespace UserDDControl
                 }
             if (success)
             if (check_OpenFile.Checked)
-                if (System.IO.File.Exists(sourcepath))
-                    OpenFile(sourcepath);
+                if (System.IO.File.Exists(dlg.FileName))
+                    OpenFile(dlg.FileName);
                 else
                 {
                     info = LocalManager.GetString("WrongFile");
