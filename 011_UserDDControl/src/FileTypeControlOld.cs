@@ -103,8 +103,8 @@ namespace UserDDControl
                 file = dlg.SelectedPath;
             else return;
 
-            // When only the path is kept, nothing is copied or recorded, and file_name is left
-            // unchanged.
+            // When only the path is kept, nothing is copied or recorded, and file_name takes
+            // the picked path.
             if (!this.parameter.SaveOnlyPath)
             {
                 //Если сохранять необходимо файл в базу, а не путь к нему
@@ -113,8 +113,10 @@ namespace UserDDControl
                 if (File.Exists(file))
                 {
                     fs = new FileStream(file, FileMode.Open, FileAccess.Read);
+                    long fs_length = fs.Length;
+                    fs.Close();
                     //Максимальный размер файла
-                    if (fs.Length > 2147483647)
+                    if (fs_length > 2147483647)
                     {
                         string msg = LocalManager.GetString("FileTooBig");
                         ShowMessage.Error(msg);
@@ -162,6 +164,10 @@ namespace UserDDControl
                 // The folder is saved as the relative "\Documents\" rather than a full path, so
                 // the record does not depend on where the application is installed.
                 SaveFile(dir_name);
+            }
+            else
+            {
+                file_name = file;
             }
             //и отображаем на текстбоксе
             txt_Name.Text = file_name;
