@@ -635,14 +635,15 @@ namespace UserDDControl
 		private void FormUDDEdit_Load(object sender, System.EventArgs e)
 		{
 			// Mono's ShowDialog disables the forms open then, the embedded one too.
-			((Form)embedded_form).Enabled=true;
+			if(embedded_form!=null)
+				((Form)embedded_form).Enabled=true;
 		}
 
 		private void btn_OK_Click(object sender, System.EventArgs e)
 		{
 				// Only the embedded form's settings are validated. While they are invalid, the
 				// dialog stays open and nothing is returned.
-				if(embedded_form.CheckFormValidity())
+				if(embedded_form!=null && embedded_form.CheckFormValidity())
 				{
 					if(rad_StringType.Checked==true)
 					{
