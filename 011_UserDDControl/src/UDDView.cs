@@ -54,6 +54,7 @@ namespace UserDDControl
 			// Old controls are removed before the rows are re-read, so a reload does not stack
 			// fields.
 			panel.Controls.Clear();
+			udd_hash.Clear();
 
 			GetFulldata();
 
