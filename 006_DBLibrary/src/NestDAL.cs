@@ -33,13 +33,11 @@ namespace DBLibrary
             // lookup below matches on that text.
             FbParameter parameter = new FbParameter("@nest_guid", FbDbType.VarChar, 40); parameter.Value = nest_guid.ToString(); command.Parameters.Add(parameter);
             parameter = new FbParameter("@entry_guid", FbDbType.VarChar, 40); parameter.Value = entry_guid.ToString(); command.Parameters.Add(parameter);
-            // These ToString() calls throw on a null argument before the try block in SaveNest, so
-            // that exception reaches the caller; the parameters set without ToString() pass null
-            // through to the provider instead.
-            parameter = new FbParameter("@object_type", FbDbType.VarChar, 50); parameter.Value = object_type.ToString(); command.Parameters.Add(parameter);
+            // A null text field is sent as a database null.
+            parameter = new FbParameter("@object_type", FbDbType.VarChar, 50); parameter.Value = object_type; command.Parameters.Add(parameter);
             parameter = new FbParameter("@animal_science_name", FbDbType.VarChar, 200); parameter.Value = animal_science_name; command.Parameters.Add(parameter);
             parameter = new FbParameter("@animal_common_name", FbDbType.VarChar, 200); parameter.Value = animal_common_name; command.Parameters.Add(parameter);
-            parameter = new FbParameter("@nest_descr", FbDbType.VarChar, 2000); parameter.Value = nest_descr.ToString(); command.Parameters.Add(parameter);
+            parameter = new FbParameter("@nest_descr", FbDbType.VarChar, 2000); parameter.Value = nest_descr; command.Parameters.Add(parameter);
             parameter = new FbParameter("@nest_position", FbDbType.VarChar, 500); parameter.Value = nest_position; command.Parameters.Add(parameter);
             parameter = new FbParameter("@height_nest_at", FbDbType.Float); parameter.Value = height_nest_at; command.Parameters.Add(parameter);
             // Unit codes for height, size, weight and the egg measures all allow only two
@@ -51,17 +49,17 @@ namespace DBLibrary
             parameter = new FbParameter("@size_units", FbDbType.VarChar, 2); parameter.Value = size_units; command.Parameters.Add(parameter);
             parameter = new FbParameter("@nest_weight", FbDbType.Float); parameter.Value = nest_weight; command.Parameters.Add(parameter);
             parameter = new FbParameter("@weight_units", FbDbType.VarChar, 2); parameter.Value = weight_units; command.Parameters.Add(parameter);
-            parameter = new FbParameter("@material_made_of", FbDbType.VarChar, 2000); parameter.Value = material_made_of.ToString(); command.Parameters.Add(parameter);
+            parameter = new FbParameter("@material_made_of", FbDbType.VarChar, 2000); parameter.Value = material_made_of; command.Parameters.Add(parameter);
             // Counts go as SmallInt, so each must fit a 16-bit short, as the parameter types
             // already require.
             parameter = new FbParameter("@eggs_count", FbDbType.SmallInt); parameter.Value = eggs_count; command.Parameters.Add(parameter);
             parameter = new FbParameter("@egg_height", FbDbType.Float); parameter.Value = egg_height; command.Parameters.Add(parameter);
             parameter = new FbParameter("@egg_max_width", FbDbType.Float); parameter.Value = egg_max_width; command.Parameters.Add(parameter);
-            parameter = new FbParameter("@egg_size_units", FbDbType.VarChar, 2); parameter.Value = egg_size_units.ToString(); command.Parameters.Add(parameter);
+            parameter = new FbParameter("@egg_size_units", FbDbType.VarChar, 2); parameter.Value = egg_size_units; command.Parameters.Add(parameter);
             parameter = new FbParameter("@egg_weight", FbDbType.Float); parameter.Value = egg_weight; command.Parameters.Add(parameter);
-            parameter = new FbParameter("@egg_weight_units", FbDbType.VarChar, 2); parameter.Value = egg_weight_units.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@egg_form", FbDbType.VarChar, 500); parameter.Value = egg_form.ToString(); command.Parameters.Add(parameter);
-            parameter = new FbParameter("@egg_marking", FbDbType.VarChar, 500); parameter.Value = egg_marking.ToString(); command.Parameters.Add(parameter);
+            parameter = new FbParameter("@egg_weight_units", FbDbType.VarChar, 2); parameter.Value = egg_weight_units; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@egg_form", FbDbType.VarChar, 500); parameter.Value = egg_form; command.Parameters.Add(parameter);
+            parameter = new FbParameter("@egg_marking", FbDbType.VarChar, 500); parameter.Value = egg_marking; command.Parameters.Add(parameter);
             parameter = new FbParameter("@poults_count", FbDbType.SmallInt); parameter.Value = poults_count; command.Parameters.Add(parameter);
             // Unlike poults_count, the age value is handed over as its string form, for example 12
             // becomes "12", while the declared type is SmallInt; the provider has to convert it
