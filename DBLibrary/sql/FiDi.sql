@@ -1,5 +1,5 @@
 /* The field diary database: tables, generator, triggers and stored procedures that the
-   SQL in 006_DBLibrary/src uses. Firebird 3, dialect 3, charset WIN1251.
+   SQL in DBLibrary/src uses. Firebird 3, dialect 3, charset WIN1251.
    makedb.sh runs it with isql-fb (embedded) in the folder that gets the file FiDi.
    This file is UTF-8: SET NAMES makes isql convert its text to the WIN1251 columns.
 
