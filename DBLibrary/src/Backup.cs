@@ -50,9 +50,8 @@ namespace DBLibrary
 			}
 			finally
 			{
-				// Throws if CopyFile failed before the report was created, because report is still
-				// null then.
-				report.Close();
+				// The report is still null when CopyFile failed before it was created.
+				if (report!=null) report.Close();
 			}
 		}
 
@@ -220,9 +219,8 @@ namespace DBLibrary
 			{
 				try
 				{
-					// The copy does not overwrite, so it fails silently if the damaged file is
-					// still present at source_file.
-					File.Copy(db_file_copy, source_file, false);
+					// The copy overwrites the damaged file if it is still present at source_file.
+					File.Copy(db_file_copy, source_file, true);
 				}
 				catch(Exception)
 				{

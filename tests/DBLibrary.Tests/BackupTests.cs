@@ -173,5 +173,30 @@ namespace DBLibrary.Tests
             });
             Assert.True(Exists(later));
         }
+
+        [Fact]
+        public void ShadowBackupSwallowsAFailedCopyAndPutsTheCopyBackOverADamagedFile()
+        {
+            // the first shadow backup of a run (no report yet) where the database can't be reached
+            typeof(Backup).GetField("report", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            TestDb.Fresh();
+            File.Move("FiDi", "FiDi.0." + Guid.NewGuid());
+            Backup.ShadowBackup();
+
+            // the restore left the database unusable: the copy taken before is put back
+            TestDb.Fresh();
+            Guid kept = NewDiary("Kept");
+            string source;
+            string copy = Backup.CopyFile(out source);
+            File.WriteAllBytes(source, new byte[8192]);
+            ArrayList seen = null;
+            Ui.Run(() =>
+            {
+                seen = Ui.AnswerMessage(DialogResult.OK);
+                Backup.RestoreFile(copy, source);
+            });
+            Assert.Contains(LocalManager.GetString("FileWasRestored"), (string)Assert.Single(seen));
+            Assert.True(Exists(kept));
+        }
     }
 }
