@@ -1598,7 +1598,6 @@ namespace FieldDiary
             this.link_Entry.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("link_Entry.TextAlign")));
             this.link_Entry.Visible = ((bool)(resources.GetObject("link_Entry.Visible")));
             this.link_Entry.Click += new System.EventHandler(this.link_Entry_Click);
-            this.link_Entry.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.link_Entry_LinkClicked);
             // 
             // ctx_Locations
             // 
@@ -2509,6 +2508,7 @@ namespace FieldDiary
 		private void link_Entry_Click(object sender, System.EventArgs e)
 		{
 			// Tag is null until an entry has been shown, and again after that entry is deleted.
+			// A click on the text raises LinkClicked too; only Click is wired, so the entry opens once.
 			if(link_Entry.Tag != null)
 				diary_controller.EditEntry((System.Guid)(link_Entry.Tag));
 		}

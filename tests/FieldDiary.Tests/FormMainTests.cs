@@ -436,12 +436,25 @@ namespace FieldDiary.Tests
                 // from the link while the diary is selected: the entry is renamed, not the diary
                 ClickFirstEntry(f);
                 TreeNode diary = Select(Diaries(f).Nodes[0]);
-                Ui.Answer("FormEntry", e =>
+                // a mouse click on the link opens the entry once
+                int opened = 0;
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+                answer.Tick += delegate
                 {
-                    F<TextBox>(e, "txt_Name").Text = "Reeds";
-                    F<Button>(e, "btn_OK").PerformClick();
-                });
-                Ui.Call(f, "link_Entry_Click", null, EventArgs.Empty);
+                    foreach (Form e in Application.OpenForms.Cast<Form>().ToArray())
+                        if (e.GetType().Name == "FormEntry" && e.Visible)
+                        {
+                            opened++;
+                            F<TextBox>(e, "txt_Name").Text = "Reeds";
+                            F<Button>(e, "btn_OK").PerformClick();
+                        }
+                };
+                answer.Start();
+                LinkLabel link = F<LinkLabel>(f, "link_Entry");
+                foreach (int message in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
+                    Ui.Call(link, "WndProc", Message.Create(link.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)((link.Height / 2 << 16) | 5)));
+                answer.Dispose();
+                Assert.Equal(1, opened);
                 Assert.Equal("Summer", diary.Text);
                 Assert.Equal("Reeds", n.Text);
                 f.Close();
