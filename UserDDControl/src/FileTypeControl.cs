@@ -289,7 +289,8 @@ namespace UserDDControl
             // Проверяем выбрана ли несуществующая директория
             if (file_name != null && file_name != "")
             {
-                path = file_name;
+                // A copied file is looked for in the store, under its GUID.
+                path = parameter.SaveOnlyPath ? file_name : Application.StartupPath + DirectoryName + file_guid.ToString();
                 // A bare name in path-only mode has no location to open, so the user is asked to
                 // pick the file again.
                 if (parameter.SaveOnlyPath && System.IO.Path.GetDirectoryName(file_name) == "")
@@ -301,8 +302,8 @@ namespace UserDDControl
                 else
                     if (System.IO.File.Exists(path))
                     {
-                        // A copied file is stored only by name; finding it relative to the working
-                        // directory is treated as unsaved, and the user is told to save first.
+                        // The stored copy has no name of its own to be opened with, so the user is
+                        // told to save it first (Save As can open it after saving).
                         if (!parameter.SaveOnlyPath)
                         {
                             string info = LocalManager.GetString("SaveAtFirst");

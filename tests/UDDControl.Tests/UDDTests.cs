@@ -363,6 +363,10 @@ namespace UserDDControl.Tests
                 Assert.Equal("feathers", File.ReadAllText(stored));
                 Assert.Equal("udd-photo.txt", dal.GetFullData(Cls, Owner).Rows[0]["field_value"]);
                 Assert.Equal(1, files.GetFile(copy).Rows.Count);
+                // the stored copy is found, and the user is sent to Save As
+                ArrayList open = Ui.AnswerMessage(DialogResult.OK);
+                Click(control, "btn_Open");
+                Assert.Contains(CommonLibrary.LocalManager.GetString("SaveAtFirst"), (string)Assert.Single(open));
 
                 Ui.AnswerFileDialog(target);
                 Ui.AnswerMessage(DialogResult.OK);
