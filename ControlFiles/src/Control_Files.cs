@@ -1401,6 +1401,7 @@ namespace ControlFiles
 				param += ((FileShortInfo)list_Files.SelectedItems[0].Tag).FullPath;
 			else
 				if(GetTemporaryFile()) param += (string)tmp_file_names[tmp_file_current];
+				else return;
 			// The value 5 is the standard show command for showing the launched window. The return
 			// value is not checked.
 			int returnValue = ShellExecute(0, "open", "RunDll32.exe", param, "", 5);
@@ -1426,14 +1427,15 @@ namespace ControlFiles
 				p.StartInfo.FileName = ((FileShortInfo)list_Files.SelectedItems[0].Tag).FullPath;
 			else
 				if(GetTemporaryFile()) p.StartInfo.FileName = (string)tmp_file_names[tmp_file_current];
+				else return;
 			// Mono's Process.Start does not open documents, so the file goes through ShellExecute.
 			ShellExecute(0, "open", p.StartInfo.FileName, "", "", 5);
 		}
 
 		/// <summary>
 		/// Writes the selected file's stored content to a temporary file named after the original,
-		/// and records that path for deletion on Dispose. It always returns true. The recorded
-		/// index changes only when a non-empty path comes back.
+		/// and records that path for deletion on Dispose. It returns false, and the recorded index
+		/// stays as it was, when no path comes back.
 		/// </summary>
 		private bool GetTemporaryFile()
 		{
@@ -1442,7 +1444,7 @@ namespace ControlFiles
 			if(tmp_file_names == null) tmp_file_names = new ArrayList();
 			if((file_name != null) && (file_name != ""))
 				tmp_file_current = tmp_file_names.Add(file_name);
-			return true;
+			return (file_name != null) && (file_name != "");
 		}
 
 		/// <summary>

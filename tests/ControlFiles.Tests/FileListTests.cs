@@ -196,11 +196,24 @@ namespace ControlFiles.Tests
             string dir = Files.Folder();
             string got = Opener();
             Control_Files files = null;
+            // a copy that can't be written (a folder stands at its place) is reported and nothing is opened
+            File.WriteAllText(Path.Combine(dir, "busy.txt"), "xyz");
+            Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "busy.txt"));
             Ui.Run(delegate
             {
                 files = Files.Show(Guid.NewGuid());
-                Files.Attach(files, Path.Combine(dir, "notes.txt"), false);
+                Files.Attach(files, Path.Combine(dir, "busy.txt"), false);
                 Files.Select(files, 0);
+                ArrayList error = Ui.AnswerMessage(DialogResult.OK);
+                Files.Menu(files, "menu_SelectProg");
+                Assert.Contains(LocalManager.GetString("UnknownError"), (string)Assert.Single(error));
+            });
+            Thread.Sleep(500);
+            Assert.False(File.Exists(got));
+            Ui.Run(delegate
+            {
+                Files.Attach(files, Path.Combine(dir, "notes.txt"), false);
+                Files.Select(files, 1);
                 Files.Menu(files, "menu_SelectProg");
             });
             string copy = Opened(got);
