@@ -1159,8 +1159,7 @@ namespace ControlFiles
 
 		/// <summary>
 		/// Opens the selected file in the built-in viewer. The file kind is guessed from the
-		/// extension. Images go to the picture window and other non-media kinds go to the video
-		/// window.
+		/// extension. Images go to the picture window, and video and audio go to the video window.
 		/// </summary>
 		private void ViewInternal()
 		{
@@ -1175,8 +1174,8 @@ namespace ControlFiles
 			{
 				string ext = System.IO.Path.GetExtension(((FileShortInfo)list_Files.SelectedItems[0].Tag).FullPath);
 				FieldDiaryData.EntryElements.SupposedType type = FormFileInfo.GetSupposedType(ext);
-				// Files of the Media kind are refused here with a warning. They can still be
-				// opened with the default program or a chosen one.
+				// Files of no picture or media kind are refused here with a warning. They can still
+				// be opened with the default program or a chosen one.
 				if(type == FieldDiaryData.EntryElements.SupposedType.Unknown) 
 				{
 					CommonLibrary.ShowMessage.Warning(CommonLibrary.LocalManager.GetString("NoMediaFile"),

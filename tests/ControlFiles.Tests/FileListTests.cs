@@ -170,6 +170,19 @@ namespace ControlFiles.Tests
 
                 Assert.Contains(LocalManager.GetString("DirectXNotInstalled"), (string)seen[0]);
                 Assert.True(files.FindForm().Enabled);
+
+                // a file of no picture or media kind is refused, after the kind's own warning
+                Files.Attach(files, Path.Combine(dir, "notes.txt"), false);
+                Files.Select(files, 1);
+                ArrayList refused = null;
+                Ui.Answer("MessageBoxForm", box =>
+                {
+                    refused = Ui.AnswerMessage(DialogResult.OK);
+                    box.DialogResult = DialogResult.OK;
+                    box.Close();
+                });
+                Files.Press(files, "btn_Open");
+                Assert.Contains(LocalManager.GetString("NoMediaFile"), (string)Assert.Single(refused));
             });
         }
 
